@@ -194,7 +194,6 @@ namespace DalbeLix
                 this.hgWelcome.SuspendLayout();
                 ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
                 this.toolStrip.SuspendLayout();
-                ((System.ComponentModel.ISupportInitialize)(this.damageGroup_bindingSource)).BeginInit();
                 ((System.ComponentModel.ISupportInitialize)(this.rADataSet)).BeginInit();
                 this.SuspendLayout();
                 // 
@@ -865,7 +864,6 @@ namespace DalbeLix
                 ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
                 this.toolStrip.ResumeLayout(false);
                 this.toolStrip.PerformLayout();
-                ((System.ComponentModel.ISupportInitialize)(this.damageGroup_bindingSource)).EndInit();
                 ((System.ComponentModel.ISupportInitialize)(this.rADataSet)).EndInit();
                 this.ResumeLayout(false);
                 this.PerformLayout();

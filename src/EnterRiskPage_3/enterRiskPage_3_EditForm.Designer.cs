@@ -68,7 +68,6 @@ namespace DalbeLix.EnterRiskPage_3
             this.kryptonPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rADataSet)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.frequencyBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Damage_FrequencybindingSource)).BeginInit();
             this.tabControl1.SuspendLayout();
             this.tabPage2.SuspendLayout();
@@ -82,7 +81,6 @@ namespace DalbeLix.EnterRiskPage_3
             this.kryptonPanel4.SuspendLayout();
             this.groupBox6.SuspendLayout();
             this.groupBox5.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.groupDamage_BindingSource)).BeginInit();
             this.SuspendLayout();
             // 
             // kryptonPanel1
@@ -493,7 +491,6 @@ namespace DalbeLix.EnterRiskPage_3
             this.kryptonPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.rADataSet)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.frequencyBindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Damage_FrequencybindingSource)).EndInit();
             this.tabControl1.ResumeLayout(false);
             this.tabPage2.ResumeLayout(false);
@@ -511,7 +508,6 @@ namespace DalbeLix.EnterRiskPage_3
             this.kryptonPanel4.PerformLayout();
             this.groupBox6.ResumeLayout(false);
             this.groupBox5.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.groupDamage_BindingSource)).EndInit();
             this.ResumeLayout(false);
 
         }

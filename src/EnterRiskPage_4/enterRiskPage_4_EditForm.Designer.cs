@@ -105,7 +105,6 @@ namespace DalbeLix.EnterRiskPage_4
             kryptonPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)bindingSource).BeginInit();
             ((System.ComponentModel.ISupportInitialize)rADataSet).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)frequencyBindingSource).BeginInit();
             ((System.ComponentModel.ISupportInitialize)Damage_FrequencybindingSource).BeginInit();
             tabControl1.SuspendLayout();
             tabPage2.SuspendLayout();
@@ -120,7 +119,6 @@ namespace DalbeLix.EnterRiskPage_4
             groupBox1.SuspendLayout();
             groupBox6.SuspendLayout();
             groupBox5.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)groupDamage_BindingSource).BeginInit();
             SuspendLayout();
             // 
             // kryptonPanel1
@@ -569,7 +567,6 @@ namespace DalbeLix.EnterRiskPage_4
             kryptonPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)bindingSource).EndInit();
             ((System.ComponentModel.ISupportInitialize)rADataSet).EndInit();
-            ((System.ComponentModel.ISupportInitialize)frequencyBindingSource).EndInit();
             ((System.ComponentModel.ISupportInitialize)Damage_FrequencybindingSource).EndInit();
             tabControl1.ResumeLayout(false);
             tabPage2.ResumeLayout(false);
@@ -588,7 +585,6 @@ namespace DalbeLix.EnterRiskPage_4
             groupBox1.ResumeLayout(false);
             groupBox6.ResumeLayout(false);
             groupBox5.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)groupDamage_BindingSource).EndInit();
             ResumeLayout(false);
         }
     }

@@ -125,7 +125,6 @@ namespace DalbeLix.Metrics
 			this.kryptonPanel1.SuspendLayout();
 			((ISupportInitialize)this.bindingNavigator1).BeginInit();
 			this.bindingNavigator1.SuspendLayout();
-			((ISupportInitialize)this.bindingSource).BeginInit();
 			((ISupportInitialize)this.rADataSet).BeginInit();
 			((ISupportInitialize)this.kryptonDataGridView1).BeginInit();
 			base.SuspendLayout();
@@ -400,7 +399,6 @@ namespace DalbeLix.Metrics
 			((ISupportInitialize)this.bindingNavigator1).EndInit();
 			this.bindingNavigator1.ResumeLayout(false);
 			this.bindingNavigator1.PerformLayout();
-			((ISupportInitialize)this.bindingSource).EndInit();
 			((ISupportInitialize)this.rADataSet).EndInit();
 			((ISupportInitialize)this.kryptonDataGridView1).EndInit();
 			base.ResumeLayout(false);

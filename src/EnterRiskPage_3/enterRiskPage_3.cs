@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalbeLix.EnterRiskPage_3
+{
+    public class enterRiskPage_3 : DalbeLix.riskPageControl
+    {
+    }
+}

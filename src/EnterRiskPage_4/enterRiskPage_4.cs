@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalbeLix.EnterRiskPage_4
+{
+    public class enterRiskPage_4 : DalbeLix.riskPageControl
+    {
+    }
+}

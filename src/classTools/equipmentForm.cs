@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalbeLix.classTools
+{
+    public class equipmentForm : ComponentFactory.Krypton.Toolkit.KryptonForm
+    {
+        public equipmentForm() { }
+    }
+}

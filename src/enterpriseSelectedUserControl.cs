@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalbeLix
+{
+    public class enterpriseSelectedUserControl : UserControl
+    {
+        public enterpriseSelectedUserControl(string enterprise_id) { }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Windows.Forms;
+
+namespace DalbeLix
+{
+    public class helpUserControl : UserControl
+    {
+        public ImageList imageList = new ImageList();
+    }
+}
