@@ -1357,7 +1357,7 @@ namespace DalbeLix
             }
             /// <summary>
             /// Shows the tab area, refreshes the caption and both scale menus from the database,
-            /// then leaves only the first risk page.
+            /// then builds the group of risk pages anew, so they read the current project.
             /// </summary>
             public void showEnterRiskTabs()
             {
@@ -1366,7 +1366,7 @@ namespace DalbeLix
                 showProjectNameInCaption();
                 this.refreshScaleRiskMenu();
                 this.refreshScaleHumanMenu();
-                addEnterRiskFirstPage();
+                addEnterRiskPageGroup();
             }
             /// <summary>
             /// The caption changes only when a project name is set; otherwise the current title is
