@@ -449,6 +449,9 @@ namespace DalbeLix
                 // default owner. When Enterprise is empty, the row is not added and the binding
                 // source has no current row.
                 dr["enterprise_id"] = drOwn[0]["enterprise_id"];
+                // The owner box shows the joined name; without it the default owner was not shown
+                // and OK refused the new object as having no owner.
+                dr["enterprise_name"] = drOwn[0]["enterprise_name"];
                 this.rADataSet.Risk_Source.Rows.Add(dr);
             }
         }

@@ -1367,6 +1367,8 @@ namespace DalbeLix
                 this.refreshScaleRiskMenu();
                 this.refreshScaleHumanMenu();
                 addEnterRiskPageGroup();
+                // The filter panel re-reads the risk owners of the project now current.
+                myEvents.OnChangeSelectedProject(this, EventArgs.Empty);
             }
             /// <summary>
             /// The caption changes only when a project name is set; otherwise the current title is
