@@ -1,10 +1,13 @@
-using System;
-using System.Windows.Forms;
+using DalbeLix.Data;
+using DalbeLix.Data.RADataSetTableAdapters;
 
 namespace DalbeLix.classTools
 {
-    public class dangerSourceForm : ComponentFactory.Krypton.Toolkit.KryptonForm
+    public class dangerSourceForm : gridForm<RADataSet.Danger_SourceDataTable>
     {
-        public dangerSourceForm() { }
+        public dangerSourceForm() : base("Источники опасности", new Danger_SourceTableAdapter(), "danger_source_name")
+        {
+            this.addColumn("danger_source_name", "Источник опасности", 0);
+        }
     }
 }

@@ -1,10 +1,14 @@
-using System;
-using System.Windows.Forms;
+using DalbeLix.Data;
+using DalbeLix.Data.RADataSetTableAdapters;
 
 namespace DalbeLix.classTools
 {
-    public class processForm : ComponentFactory.Krypton.Toolkit.KryptonForm
+    public class processForm : gridForm<RADataSet.ProcessDataTable>
     {
-        public processForm() { }
+        public processForm() : base("Вид деятельности, тип процесса", new ProcessTableAdapter(), "process_name")
+        {
+            this.addColumn("process_name", "Вид деятельности, тип процесса", 0);
+            this.usedIn = new string[] { "Risk_Source.process_id" };
+        }
     }
 }
