@@ -6,7 +6,7 @@ namespace DalbeLix
 {
     /// <summary>
     /// The start-up window: shown by Program.Main before the main window is built, it names each
-    /// assembly being loaded and is closed by mainForm_Load.
+    /// assembly being loaded and is closed by mainForm_Shown.
     /// </summary>
     public class SplashScreen : Form
     {
@@ -46,7 +46,8 @@ namespace DalbeLix
         public void ShowSplashScreen()
         {
             Show();
-            Refresh();
+            // Under Mono the window is painted only when its expose events are handled.
+            Application.DoEvents();
         }
 
         /// <summary>

@@ -1,11 +1,97 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
 
 namespace DalbeLix
 {
-    public class inputTextForm : ComponentFactory.Krypton.Toolkit.KryptonForm
+    /// <summary>
+    /// Asks for one line of text, e.g. a project's name. OK is refused while the text is empty;
+    /// on OK the trimmed text is left in _outputText.
+    /// </summary>
+    public class inputTextForm : KryptonForm
     {
         public string _outputText;
-        public inputTextForm(string caption, string label, int maxLength, string text) { }
+        protected KryptonLabel kryptonLabel1;
+        protected KryptonTextBox textBox;
+        private KryptonPanel kryptonPanel1;
+        private KryptonBorderEdge kryptonBorderEdge1;
+        private KryptonButton okButton;
+        private KryptonButton cancelButton;
+
+        public inputTextForm(string caption, string label, int maxLength, string text)
+        {
+            InitializeComponent();
+            this.Text = caption;
+            this.kryptonLabel1.Text = label;
+            this.textBox.MaxLength = maxLength;
+            this.textBox.Text = text;
+        }
+
+        private void InitializeComponent()
+        {
+            this.kryptonLabel1 = new KryptonLabel();
+            this.textBox = new KryptonTextBox();
+            this.kryptonPanel1 = new KryptonPanel();
+            this.kryptonBorderEdge1 = new KryptonBorderEdge();
+            this.okButton = new KryptonButton();
+            this.cancelButton = new KryptonButton();
+            this.kryptonPanel1.SuspendLayout();
+            this.SuspendLayout();
+            this.kryptonLabel1.Location = new Point(12, 12);
+            this.textBox.Location = new Point(12, 32);
+            this.textBox.Size = new Size(336, 20);
+            this.kryptonPanel1.Controls.Add(this.kryptonBorderEdge1);
+            this.kryptonPanel1.Controls.Add(this.okButton);
+            this.kryptonPanel1.Controls.Add(this.cancelButton);
+            this.kryptonPanel1.Dock = DockStyle.Bottom;
+            this.kryptonPanel1.PanelBackStyle = PaletteBackStyle.PanelAlternate;
+            this.kryptonPanel1.Size = new Size(360, 50);
+            this.kryptonBorderEdge1.Dock = DockStyle.Top;
+            this.kryptonBorderEdge1.Size = new Size(360, 1);
+            this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.okButton.Location = new Point(162, 13);
+            this.okButton.Size = new Size(90, 25);
+            this.okButton.Text = "ОК";
+            this.okButton.Click += new EventHandler(this.okButton_Click);
+            this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.cancelButton.DialogResult = DialogResult.Cancel;
+            this.cancelButton.Location = new Point(258, 13);
+            this.cancelButton.Size = new Size(90, 25);
+            this.cancelButton.Text = "Отмена";
+            this.AcceptButton = this.okButton;
+            this.CancelButton = this.cancelButton;
+            this.ClientSize = new Size(360, 115);
+            this.Controls.Add(this.kryptonLabel1);
+            this.Controls.Add(this.textBox);
+            this.Controls.Add(this.kryptonPanel1);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.kryptonPanel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        /// <summary>Tells what is missing and returns false while the input cannot be taken.</summary>
+        protected virtual bool checkInput()
+        {
+            if (textBox.Text.Trim().Length > 0)
+                return true;
+            MessageBox.Show(String.Format("Заполните поле '{0}'.", kryptonLabel1.Text), this.Text,
+                            MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            textBox.Focus();
+            return false;
+        }
+
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            if (!checkInput())
+                return;
+            _outputText = textBox.Text.Trim();
+            this.DialogResult = DialogResult.OK;
+        }
     }
 }

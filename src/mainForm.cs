@@ -851,7 +851,7 @@ namespace DalbeLix
                 this.Name = "mainForm";
                 this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
                 this.Text = "DalbeLix";
-                this.Load += new System.EventHandler(this.mainForm_Load);
+                this.Shown += new System.EventHandler(this.mainForm_Shown);
                 this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mainForm_FormClosing);
                 this.Resize += new System.EventHandler(this.mainForm_Resize);
                 this.menuStrip.ResumeLayout(false);
@@ -937,7 +937,7 @@ namespace DalbeLix
             
             /// <summary>
             /// Returns the number of projects in the database. Any error is shown to the user and
-            /// counted as 0, which makes mainForm_Load open the project dialog instead of the risk
+            /// counted as 0, which makes mainForm_Shown open the project dialog instead of the risk
             /// pages.
             /// </summary>
             private Int32 projectCount()
@@ -1599,16 +1599,17 @@ namespace DalbeLix
         }
         
         /// <summary>
-        /// The form is shown before the splash is closed so the screen is not left empty in
-        /// between. With no projects the project dialog opens modally over this form, and the
-        /// application quits if that dialog reports _isCloseApplication.
+        /// Runs once the form is on screen (under Mono a Show() called from Load does not map the
+        /// window, which then stays blank behind the dialog), so the splash is closed only then.
+        /// With no projects, or none opened yet (its pages could not be read), the project dialog
+        /// opens modally over this form, and the application quits if that dialog reports
+        /// _isCloseApplication.
         /// </summary>
-        private void mainForm_Load(object sender, EventArgs e)
+        private void mainForm_Shown(object sender, EventArgs e)
         {
-            this.Show();
             splash = SplashScreen.Current;
             splash.CloseSplashScreen();
-            if (projectCount() == 0)
+            if (projectCount() == 0 || DalbeLix.Properties.Settings.Default.RAConnectionString == "")
             {
                 projectMainForm frm = new projectMainForm();
                 frm.ShowDialog(this);

@@ -302,6 +302,8 @@ namespace DalbeLix
                     Guid guid = Guid.NewGuid();
 
                     bindingSource.AddNew();
+                    // Mono's AddNew leaves Current where it was; the new row is the last one.
+                    bindingSource.Position = bindingSource.Count - 1;
 
                     ((System.Data.DataRowView)(bindingSource.Current))["project_id"] = guid;
                     ((System.Data.DataRowView)(bindingSource.Current))["project_name"] = dlg._outputText;
@@ -432,9 +434,10 @@ namespace DalbeLix
 
                 Guid guid = Guid.NewGuid();
 
-                // The row values are set through Current, which points at the row AddNew just
-                // created.
+                // The row values are set through Current, moved to the row AddNew just created
+                // (the last one), as Mono's AddNew leaves it where it was.
                 bindingSource.AddNew();
+                bindingSource.Position = bindingSource.Count - 1;
 
                 ((System.Data.DataRowView)(bindingSource.Current))["project_id"] = guid;
                 ((System.Data.DataRowView)(bindingSource.Current))["project_name"] = newProjectName;
@@ -477,9 +480,9 @@ namespace DalbeLix
                     // selection, and listViewFindNode needs it to reselect the item.
                     Guid guid = (Guid)((System.Data.DataRowView)(bindingSource.Current))["project_id"];
                     ((System.Data.DataRowView)(bindingSource.Current))["project_name"] = newProjectName;
-                    // The project name in the config is rewritten even when the renamed project is
-                    // not the current one.
-                    changeNameCurrentProject(Application.StartupPath + "\\DalbeLix.exe.config", newProjectName);
+                    // The project name in the config is rewritten only for the current project.
+                    if (guid.ToString().Equals(currentProjectID))
+                        changeNameCurrentProject(Application.StartupPath + "\\DalbeLix.exe.config", newProjectName);
 
                     bindingSource.EndEdit();
                     projectTableAdapter.Update(rADataSet.Project);
