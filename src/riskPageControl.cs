@@ -32,7 +32,10 @@ namespace DalbeLix
         {
             base.OnVisibleChanged(e);
             if (Visible)
+            {
+                refreshData();
                 myEvents.OnDisplaySelectedTopic(this, new myEvents.myHelpEventArgs(hint));
+            }
         }
 
         private void filterChanged(object sender, EventArgs e)

@@ -397,17 +397,19 @@ namespace DalbeLix.EnterRiskPage_4
             // linkLabel1
             // 
             linkLabel1.Image = DalbeLix.Properties.Resources.Reload;
-            linkLabel1.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            linkLabel1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             linkLabel1.LinkArea = new System.Windows.Forms.LinkArea(0, 35);
             linkLabel1.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
             linkLabel1.Location = new System.Drawing.Point(15, 7);
             linkLabel1.Name = "linkLabel1";
-            linkLabel1.Size = new System.Drawing.Size(231, 19);
+            // Mono draws right-aligned link text shifted and cut off, and its font is wider: the text
+            // stands left in a wider label, the image after it.
+            linkLabel1.Size = new System.Drawing.Size(300, 19);
             linkLabel1.TabIndex = 18;
             linkLabel1.TabStop = true;
             linkLabel1.Tag = "";
             linkLabel1.Text = "Заполнить значениями текущего риска";
-            linkLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            linkLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             linkLabel1.Click += linkLabel1_Click;
             // 
             // groupBox1

@@ -246,7 +246,10 @@ namespace DalbeLix.EnterRiskPage_4
             var drv = (DataRowView)bindingSource.Current;
             // Copies the current frequency and damages into the new_ fields through the combos'
             // bindings.
-            frequencyComboBox.SelectedValue = drv["frequency_id"].ToString();
+            // The Guid itself, not its text: the combo's values are Guids and Mono matches no text.
+            frequencyComboBox.SelectedValue = drv["frequency_id"];
+            // The bindings push on validation, which combos set from code never get: write at once.
+            frequencyComboBox.DataBindings["SelectedValue"].WriteValue();
             // Suffixes 1 to 10 are tried, matching the 10 rows. Groups without a combo are
             // skipped.
             for (int i = 1; i <= 10; i++)
@@ -262,6 +265,7 @@ namespace DalbeLix.EnterRiskPage_4
                         ((KryptonComboBox)tlpDamage.Controls["new_damage_" + i]).SelectedIndex = -1;
                         ((KryptonComboBox)tlpDamage.Controls["new_damage_" + i]).SelectedIndex = -1;
                     }
+                    tlpDamage.Controls["new_damage_" + i].DataBindings["SelectedValue"].WriteValue();
                 }
 
 
