@@ -108,7 +108,7 @@ namespace DalbeLix.ReportClasses
             string file = Path.Combine(Path.GetTempPath(), name + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".html");
             File.WriteAllText(file, "<!DOCTYPE html>\n<html><head><meta charset=\"utf-8\"><title>" + Encode(title) +
                 "</title>\n<style>body{font-family:sans-serif} table{border-collapse:collapse} th,td{border:1px solid #888;padding:3px 6px}" +
-                " th{background:#ddd} .level1{background:#0a0} .level2{background:#ff0} .level3{background:#f00}</style></head>\n<body><h2>" +
+                " th{background:#ddd} td[class]{text-align:center} .level1{background:#0a0} .level2{background:#ff0} .level3{background:#f00}</style></head>\n<body><h2>" +
                 Encode(title) + "</h2>\n<p>Проект: " + Encode(DalbeLix.Properties.Settings.Default.projectName) +
                 ". Дата: " + DateTime.Now.ToShortDateString() + "</p>\n<table>\n" + header + "\n" + rows + "</table></body></html>\n", Encoding.UTF8);
             try

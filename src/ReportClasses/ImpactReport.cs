@@ -23,8 +23,8 @@ namespace DalbeLix.ReportClasses
             header += HtmlReport.Head("Частота", "colspan=\"2\"");
             foreach (DataRow g in groups)
                 header += HtmlReport.Head("Уровень риска: " + g["name"], "colspan=\"2\"");
-            header += HtmlReport.Head("Мероприятия", "rowspan=\"2\"") + "</tr><tr>";
-            for (int i = 0; i <= groups.Length; i++)
+            header += HtmlReport.Head("Мероприятия", "rowspan=\"2\"") + "</tr><tr>" + HtmlReport.Head("текущая", "") + HtmlReport.Head("ожидаемая", "");
+            foreach (DataRow g in groups)
                 header += HtmlReport.Head("текущий", "") + HtmlReport.Head("ожидаемый", "");
             header += "</tr>";
 
