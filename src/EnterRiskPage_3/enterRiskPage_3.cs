@@ -34,8 +34,8 @@ namespace DalbeLix.EnterRiskPage_3
     {
         private static readonly string[] levelNames = { "", "Низкий", "Средний", "Высокий" };
         protected RADataSet rADataSet = new RADataSet();
-        protected KryptonHeaderGroup headerGroup = new KryptonHeaderGroup();
-        protected KryptonDataGridView grid = newGrid();
+        protected KryptonHeaderGroup headerGroup;
+        protected KryptonDataGridView grid = makeGrid(null);
         private string prefix;
         private bool bySignificance;
 
@@ -43,9 +43,7 @@ namespace DalbeLix.EnterRiskPage_3
         {
             this.prefix = prefix;
             this.bySignificance = bySignificance;
-            this.headerGroup.Dock = DockStyle.Fill;
-            this.headerGroup.ValuesPrimary.Heading = heading;
-            this.headerGroup.HeaderVisibleSecondary = false;
+            this.headerGroup = makeLayout(heading, true, next);
             this.grid.CellDoubleClick += (s, e) => { if (e.RowIndex > -1) showEditForm(1); };
             ToolStrip toolStrip = new ToolStrip();
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
@@ -53,42 +51,6 @@ namespace DalbeLix.EnterRiskPage_3
             toolStrip.Items.Add("Просмотр", DalbeLix.Properties.Resources.PropertySheet, (s, e) => showEditForm(0));
             this.headerGroup.Panel.Controls.Add(this.grid);
             this.headerGroup.Panel.Controls.Add(toolStrip);
-
-            KryptonPanel bar = new KryptonPanel();
-            bar.Dock = DockStyle.Bottom;
-            bar.Height = 44;
-            bar.PanelBackStyle = PaletteBackStyle.PanelAlternate;
-            if (next)
-                addButton(bar, "Далее >", 1);
-            addButton(bar, "< Назад", -1);
-            this.Controls.Add(this.headerGroup);
-            this.Controls.Add(bar);
-        }
-
-        private void addButton(Control bar, string text, int step)
-        {
-            KryptonButton button = new KryptonButton();
-            button.Text = text;
-            button.Size = new Size(90, 25);
-            button.Location = new Point(bar.Width - 100 * (bar.Controls.Count + 1), 10);
-            button.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            button.Click += (s, e) => showPage(step);
-            bar.Controls.Add(button);
-        }
-
-        /// <summary>A read-only grid of whole rows with no columns yet.</summary>
-        protected static KryptonDataGridView newGrid()
-        {
-            KryptonDataGridView grid = new KryptonDataGridView();
-            grid.Dock = DockStyle.Fill;
-            grid.ReadOnly = true;
-            grid.AllowUserToAddRows = false;
-            grid.AllowUserToDeleteRows = false;
-            grid.MultiSelect = false;
-            grid.RowHeadersVisible = false;
-            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            return grid;
         }
 
         /// <summary>Fills table through its adapter from the current project.</summary>
@@ -156,9 +118,7 @@ namespace DalbeLix.EnterRiskPage_3
             foreach (string header in headers)
                 this.grid.Columns.Add(header, header);
 
-            string filter = "risk_source_type = 0";
-            if (this.filterEnterpriseId != null)
-                filter += " AND enterprise_id = '" + this.filterEnterpriseId + "'";
+            string filter = "risk_source_type = 0" + ownerFilter("enterprise_id");
             List<KeyValuePair<int, DataGridViewRow>> rows = new List<KeyValuePair<int, DataGridViewRow>>();
             foreach (DataRow risk in this.rADataSet.Risk.Select(filter))
             {

@@ -13,7 +13,7 @@ namespace DalbeLix.EnterRiskPage_4
     /// </summary>
     public class enterRiskPage_4 : DalbeLix.EnterRiskPage_3.riskLevelsPage
     {
-        private KryptonDataGridView activityGrid = newGrid();
+        private KryptonDataGridView activityGrid = makeGrid(null);
 
         public enterRiskPage_4() : base("Шаг 4. Обработка рисков", "new_", false, false)
         {
