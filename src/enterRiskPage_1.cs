@@ -43,8 +43,7 @@ namespace DalbeLix
         public override void refreshData()
         {
             object key = currentKey();
-            this.risk_SourceTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            this.risk_SourceTableAdapter.Fill(this.rADataSet.Risk_Source);
+            myFunctions.Fill(this.risk_SourceTableAdapter, this.rADataSet.Risk_Source);
             this.bindingSource.Filter = "risk_source_type = 0" + ownerFilter("enterprise_id");
             selectKey(this.bindingSource, "risk_source_id", key);
         }

@@ -50,10 +50,8 @@ namespace DalbeLix
         {
             DataRowView current = this.objectBindingSource.Current as DataRowView;
             object key = current == null ? null : current["risk_source_id"];
-            this.risk_SourceTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            this.riskTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            this.riskTableAdapter.Fill(this.rADataSet.Risk);
-            this.risk_SourceTableAdapter.Fill(this.rADataSet.Risk_Source);
+            myFunctions.Fill(this.riskTableAdapter, this.rADataSet.Risk);
+            myFunctions.Fill(this.risk_SourceTableAdapter, this.rADataSet.Risk_Source);
             this.objectBindingSource.Filter = "risk_source_type = 0" + ownerFilter("enterprise_id");
             selectKey(this.objectBindingSource, "risk_source_id", key);
             filterRisks();
@@ -75,9 +73,7 @@ namespace DalbeLix
             DataRowView current = this.objectBindingSource.Current as DataRowView;
             if (current == null)
                 return;
-            DangerTableAdapter dangerTableAdapter = new DangerTableAdapter();
-            dangerTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            dangerTableAdapter.Fill(this.rADataSet.Danger);
+            myFunctions.Fill(new DangerTableAdapter(), this.rADataSet.Danger);
             List<DataRow> dangers = new List<DataRow>();
             CheckedListBox list = new CheckedListBox();
             foreach (DataRow danger in this.rADataSet.Danger.Select("danger_type = 0", "danger_name"))
@@ -121,22 +117,11 @@ namespace DalbeLix
                 Label label = new Label();
                 label.Text = "Отметьте опасности объекта:";
                 label.Dock = DockStyle.Top;
-                KryptonPanel bar = new KryptonPanel();
-                bar.Dock = DockStyle.Bottom;
-                bar.Height = 44;
-                KryptonButton okButton = new KryptonButton();
-                okButton.Text = "ОК";
+                KryptonButton okButton, cancelButton;
+                KryptonPanel bar = myFunctions.ButtonBar(form, out okButton, out cancelButton);
                 okButton.DialogResult = DialogResult.OK;
-                okButton.SetBounds(bar.Width - 196, 10, 90, 25);
-                KryptonButton cancelButton = new KryptonButton();
-                cancelButton.Text = "Отмена";
-                cancelButton.DialogResult = DialogResult.Cancel;
-                cancelButton.SetBounds(bar.Width - 100, 10, 90, 25);
-                okButton.Anchor = cancelButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-                bar.Controls.AddRange(new Control[] { okButton, cancelButton });
                 form.Controls.AddRange(new Control[] { list, label, bar });
                 form.AcceptButton = okButton;
-                form.CancelButton = cancelButton;
                 return form.ShowDialog(this) == DialogResult.OK;
             }
         }
@@ -157,10 +142,8 @@ namespace DalbeLix
             RADataSet data = new RADataSet();
             RiskTableAdapter riskTableAdapter = new RiskTableAdapter();
             Risk_2_ActivityTableAdapter linkTableAdapter = new Risk_2_ActivityTableAdapter();
-            riskTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            linkTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            riskTableAdapter.Fill(data.Risk);
-            linkTableAdapter.Fill(data.Risk_2_Activity);
+            myFunctions.Fill(riskTableAdapter, data.Risk);
+            myFunctions.Fill(linkTableAdapter, data.Risk_2_Activity);
             foreach (DataRow risk in data.Risk.Select(filter))
             {
                 foreach (DataRow link in data.Risk_2_Activity.Select(String.Format("risk_id = '{0}'", risk["risk_id"])))

@@ -44,24 +44,8 @@ namespace DalbeLix
             nameLabel.Dock = DockStyle.Bottom;
             nameLabel.Text = "Наименование:";
 
-            this.okButton = new KryptonButton();
-            this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.okButton.Location = new Point(195, 13);
-            this.okButton.Size = new Size(90, 25);
-            this.okButton.Text = "ОК";
+            this.kryptonPanel1 = myFunctions.ButtonBar(this, out this.okButton, out this.cancelButton);
             this.okButton.Click += new EventHandler(this.okButton_Click);
-            this.cancelButton = new KryptonButton();
-            this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.cancelButton.DialogResult = DialogResult.Cancel;
-            this.cancelButton.Location = new Point(291, 13);
-            this.cancelButton.Size = new Size(90, 25);
-            this.cancelButton.Text = "Отмена";
-            this.kryptonPanel1 = new KryptonPanel();
-            this.kryptonPanel1.Dock = DockStyle.Bottom;
-            this.kryptonPanel1.PanelBackStyle = PaletteBackStyle.PanelAlternate;
-            this.kryptonPanel1.Size = new Size(393, 50);
-            this.kryptonPanel1.Controls.Add(this.okButton);
-            this.kryptonPanel1.Controls.Add(this.cancelButton);
 
             this.ClientSize = new Size(393, 430);
             this.Controls.Add(this.treeView1);
@@ -69,7 +53,6 @@ namespace DalbeLix
             this.Controls.Add(nameLabel);
             this.Controls.Add(this.nameTextBox);
             this.Controls.Add(this.kryptonPanel1);
-            this.CancelButton = this.cancelButton;
             this.MinimizeBox = false;
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
@@ -80,8 +63,7 @@ namespace DalbeLix
 
         private void enterpriseForm_Load(object sender, EventArgs e)
         {
-            this.enterpriseTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            this.enterpriseTableAdapter.Fill(this.rADataSet.Enterprise);
+            myFunctions.Fill(this.enterpriseTableAdapter, this.rADataSet.Enterprise);
             this.addNodes(this.treeView1.Nodes, DBNull.Value);
             this.treeView1.ExpandAll();
             if (this.treeView1.Nodes.Count > 0)

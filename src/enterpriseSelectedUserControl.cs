@@ -12,9 +12,7 @@ namespace DalbeLix
         public enterpriseSelectedUserControl(string enterprise_id)
         {
             RADataSet data = new RADataSet();
-            EnterpriseTableAdapter adapter = new EnterpriseTableAdapter();
-            adapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            adapter.Fill(data.Enterprise);
+            myFunctions.Fill(new EnterpriseTableAdapter(), data.Enterprise);
             string path = "";
             Guid id;
             DataRow row = Guid.TryParse(enterprise_id, out id) ? data.Enterprise.Rows.Find(id) : null;

@@ -52,9 +52,7 @@ namespace DalbeLix
             mainForm mf = Application.OpenForms["mainForm"] as mainForm;
             string selected = mf == null ? null : mf.idSelectedEnterprise;
             RADataSet data = new RADataSet();
-            EnterpriseTableAdapter adapter = new EnterpriseTableAdapter();
-            adapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            adapter.Fill(data.Enterprise);
+            myFunctions.Fill(new EnterpriseTableAdapter(), data.Enterprise);
             this.loading = true;
             this.treeView.BeginUpdate();
             this.treeView.SelectedNode = null;

@@ -1,9 +1,14 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using DalbeLix.Data;
+using DalbeLix.Data.RADataSetTableAdapters;
 
 namespace DalbeLix
 {
     /// <summary>
-    /// Small conversions shared by the forms.
+    /// Small conversions and building blocks shared by the forms, the risk pages and the reports.
     /// </summary>
     public static class myFunctions
     {
@@ -16,6 +21,39 @@ namespace DalbeLix
             if (value is Guid)
                 return (Guid)value;
             return new Guid(value.ToString());
+        }
+
+        /// <summary>Fills table through adapter from the current project (the RAConnectionString setting).</summary>
+        public static void Fill<TTable>(RATableAdapter<TTable> adapter, TTable table) where TTable : RADataSet.RATable, new()
+        {
+            adapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
+            adapter.Fill(table);
+        }
+
+        /// <summary>
+        /// The bar at the foot of a dialog: a panel docked at the bottom with "ОК" and "Отмена" at
+        /// its right, "Отмена" being the form's CancelButton. The caller handles OK and adds the bar
+        /// to the form after the controls that dock above it.
+        /// </summary>
+        public static KryptonPanel ButtonBar(Form form, out KryptonButton okButton, out KryptonButton cancelButton)
+        {
+            KryptonPanel bar = new KryptonPanel();
+            bar.Dock = DockStyle.Bottom;
+            bar.Height = 50;
+            bar.PanelBackStyle = PaletteBackStyle.PanelAlternate;
+            okButton = new KryptonButton();
+            okButton.Text = "ОК";
+            okButton.Location = new Point(bar.Width - 198, 13);
+            cancelButton = new KryptonButton();
+            cancelButton.Text = "Отмена";
+            cancelButton.DialogResult = DialogResult.Cancel;
+            cancelButton.Location = new Point(bar.Width - 102, 13);
+            okButton.Size = cancelButton.Size = new Size(90, 25);
+            okButton.Anchor = cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            bar.Controls.Add(okButton);
+            bar.Controls.Add(cancelButton);
+            form.CancelButton = cancelButton;
+            return bar;
         }
     }
 }

@@ -53,13 +53,6 @@ namespace DalbeLix.EnterRiskPage_3
             this.headerGroup.Panel.Controls.Add(toolStrip);
         }
 
-        /// <summary>Fills table through its adapter from the current project.</summary>
-        protected static void fill<T>(RATableAdapter<T> adapter, T table) where T : RADataSet.RATable, new()
-        {
-            adapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            adapter.Fill(table);
-        }
-
         /// <summary>The risk_id of the selected row, or null.</summary>
         protected object currentRiskId
         {
@@ -101,11 +94,11 @@ namespace DalbeLix.EnterRiskPage_3
         public override void refreshData()
         {
             object key = this.currentRiskId;
-            fill(new FrequencyTableAdapter(), this.rADataSet.Frequency);
-            fill(new group_damageTableAdapter(), this.rADataSet.group_damage);
-            fill(new DamageTableAdapter(), this.rADataSet.Damage);
-            fill(new Damage_FrequencyTableAdapter(), this.rADataSet.Damage_Frequency);
-            fill(new RiskTableAdapter(), this.rADataSet.Risk);
+            myFunctions.Fill(new FrequencyTableAdapter(), this.rADataSet.Frequency);
+            myFunctions.Fill(new group_damageTableAdapter(), this.rADataSet.group_damage);
+            myFunctions.Fill(new DamageTableAdapter(), this.rADataSet.Damage);
+            myFunctions.Fill(new Damage_FrequencyTableAdapter(), this.rADataSet.Damage_Frequency);
+            myFunctions.Fill(new RiskTableAdapter(), this.rADataSet.Risk);
             DataRow[] groups = this.rADataSet.group_damage.Select("enable = true AND group_damage_type = 0", "order");
 
             this.grid.Rows.Clear();

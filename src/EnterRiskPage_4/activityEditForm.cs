@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using DalbeLix.Data;
 using DalbeLix.Data.RADataSetTableAdapters;
-using DalbeLix.Properties;
 
 namespace DalbeLix.EnterRiskPage_4
 {
@@ -28,21 +27,15 @@ namespace DalbeLix.EnterRiskPage_4
         private NumericUpDown priceUpDown = new NumericUpDown();
         private KryptonComboBox comingComboBox = new KryptonComboBox();
         private KryptonComboBox levelComboBox = new KryptonComboBox();
-        private KryptonButton okButton = new KryptonButton();
-        private KryptonButton cancelButton = new KryptonButton();
+        private KryptonButton okButton;
+        private KryptonButton cancelButton;
 
         public activityEditForm(Guid risk_id, object activity_id)
         {
-            this.activityTableAdapter.Connection.ConnectionString = Settings.Default.RAConnectionString;
-            this.activityTableAdapter.Fill(this.rADataSet.Activity);
-            this.risk_2_ActivityTableAdapter.Connection.ConnectionString = Settings.Default.RAConnectionString;
-            this.risk_2_ActivityTableAdapter.Fill(this.rADataSet.Risk_2_Activity);
-            Coming_InfluenceTableAdapter comingAdapter = new Coming_InfluenceTableAdapter();
-            comingAdapter.Connection.ConnectionString = Settings.Default.RAConnectionString;
-            comingAdapter.Fill(this.rADataSet.Coming_Influence);
-            Level_InfluenceTableAdapter levelAdapter = new Level_InfluenceTableAdapter();
-            levelAdapter.Connection.ConnectionString = Settings.Default.RAConnectionString;
-            levelAdapter.Fill(this.rADataSet.Level_Influence);
+            myFunctions.Fill(this.activityTableAdapter, this.rADataSet.Activity);
+            myFunctions.Fill(this.risk_2_ActivityTableAdapter, this.rADataSet.Risk_2_Activity);
+            myFunctions.Fill(new Coming_InfluenceTableAdapter(), this.rADataSet.Coming_Influence);
+            myFunctions.Fill(new Level_InfluenceTableAdapter(), this.rADataSet.Level_Influence);
 
             if (activity_id == null)
             {
@@ -84,22 +77,10 @@ namespace DalbeLix.EnterRiskPage_4
             addRow("Ожидаемое влияние", this.comingComboBox);
             addRow("Степень влияния", this.levelComboBox);
 
-            KryptonPanel bar = new KryptonPanel();
-            bar.Dock = DockStyle.Bottom;
-            bar.Height = 50;
-            bar.PanelBackStyle = PaletteBackStyle.PanelAlternate;
-            this.okButton.Text = "ОК";
-            this.okButton.Location = new Point(280, 13);
+            KryptonPanel bar = myFunctions.ButtonBar(this, out this.okButton, out this.cancelButton);
             this.okButton.Click += new EventHandler(okButton_Click);
-            this.cancelButton.Text = "Отмена";
-            this.cancelButton.Location = new Point(378, 13);
-            this.cancelButton.DialogResult = DialogResult.Cancel;
-            this.okButton.Size = this.cancelButton.Size = new Size(90, 25);
-            bar.Controls.Add(this.okButton);
-            bar.Controls.Add(this.cancelButton);
             this.Controls.Add(this.table);
             this.Controls.Add(bar);
-            this.CancelButton = this.cancelButton;
 
             // The combos get their lists once they sit on the form, so SelectedValue can pick the saved row.
             setList(this.comingComboBox, this.rADataSet.Coming_Influence, "coming_influence_name", "coming_influence_id", this.activity["coming_influence_id"]);

@@ -51,10 +51,10 @@ namespace DalbeLix.EnterRiskPage_4
 
         public override void refreshData()
         {
-            fill(new ActivityTableAdapter(), this.rADataSet.Activity);
-            fill(new Risk_2_ActivityTableAdapter(), this.rADataSet.Risk_2_Activity);
-            fill(new Coming_InfluenceTableAdapter(), this.rADataSet.Coming_Influence);
-            fill(new Level_InfluenceTableAdapter(), this.rADataSet.Level_Influence);
+            myFunctions.Fill(new ActivityTableAdapter(), this.rADataSet.Activity);
+            myFunctions.Fill(new Risk_2_ActivityTableAdapter(), this.rADataSet.Risk_2_Activity);
+            myFunctions.Fill(new Coming_InfluenceTableAdapter(), this.rADataSet.Coming_Influence);
+            myFunctions.Fill(new Level_InfluenceTableAdapter(), this.rADataSet.Level_Influence);
             base.refreshData();
             fillActivities();
         }

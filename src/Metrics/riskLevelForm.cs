@@ -38,29 +38,12 @@ namespace DalbeLix.Metrics
             this.kryptonDataGridView1.CellFormatting += new DataGridViewCellFormattingEventHandler(this.kryptonDataGridView1_CellFormatting);
             this.kryptonDataGridView1.DataError += (s, e) => MessageBox.Show("Уровень риска: 1, 2 или 3.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-            this.okButton = new KryptonButton();
-            this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.okButton.Location = new Point(555, 13);
-            this.okButton.Size = new Size(90, 25);
-            this.okButton.Text = "ОК";
+            this.kryptonPanel1 = myFunctions.ButtonBar(this, out this.okButton, out this.cancelButton);
             this.okButton.Click += new EventHandler(this.okButton_Click);
-            this.cancelButton = new KryptonButton();
-            this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.cancelButton.DialogResult = DialogResult.Cancel;
-            this.cancelButton.Location = new Point(651, 13);
-            this.cancelButton.Size = new Size(90, 25);
-            this.cancelButton.Text = "Отмена";
-            this.kryptonPanel1 = new KryptonPanel();
-            this.kryptonPanel1.Dock = DockStyle.Bottom;
-            this.kryptonPanel1.PanelBackStyle = PaletteBackStyle.PanelAlternate;
-            this.kryptonPanel1.Size = new Size(753, 50);
-            this.kryptonPanel1.Controls.Add(this.okButton);
-            this.kryptonPanel1.Controls.Add(this.cancelButton);
 
             this.ClientSize = new Size(753, 480);
             this.Controls.Add(this.kryptonDataGridView1);
             this.Controls.Add(this.kryptonPanel1);
-            this.CancelButton = this.cancelButton;
             this.MinimizeBox = false;
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
@@ -71,18 +54,10 @@ namespace DalbeLix.Metrics
 
         private void riskLevelForm_Load(object sender, EventArgs e)
         {
-            string connection = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            FrequencyTableAdapter frequencyTableAdapter = new FrequencyTableAdapter();
-            group_damageTableAdapter group_damageTableAdapter = new group_damageTableAdapter();
-            DamageTableAdapter damageTableAdapter = new DamageTableAdapter();
-            frequencyTableAdapter.Connection.ConnectionString = connection;
-            group_damageTableAdapter.Connection.ConnectionString = connection;
-            damageTableAdapter.Connection.ConnectionString = connection;
-            this.damage_FrequencyTableAdapter.Connection.ConnectionString = connection;
-            frequencyTableAdapter.Fill(this.rADataSet.Frequency);
-            group_damageTableAdapter.Fill(this.rADataSet.group_damage);
-            damageTableAdapter.Fill(this.rADataSet.Damage);
-            this.damage_FrequencyTableAdapter.Fill(this.rADataSet.Damage_Frequency);
+            myFunctions.Fill(new FrequencyTableAdapter(), this.rADataSet.Frequency);
+            myFunctions.Fill(new group_damageTableAdapter(), this.rADataSet.group_damage);
+            myFunctions.Fill(new DamageTableAdapter(), this.rADataSet.Damage);
+            myFunctions.Fill(this.damage_FrequencyTableAdapter, this.rADataSet.Damage_Frequency);
 
             DataGridView grid = this.kryptonDataGridView1;
             grid.Columns.Add("group", "Вид ущерба");

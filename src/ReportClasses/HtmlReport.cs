@@ -53,25 +53,19 @@ namespace DalbeLix.ReportClasses
             return row == null ? null : row["risk_level"];
         }
 
-        private static void Fill<TTable>(RATableAdapter<TTable> adapter, TTable table) where TTable : RADataSet.RATable, new()
-        {
-            adapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            adapter.Fill(table);
-        }
-
         /// <summary>Reads the risks with the owners, scales and activities they refer to.</summary>
         public static RADataSet LoadRisks()
         {
             RADataSet data = new RADataSet();
-            Fill(new EnterpriseTableAdapter(), data.Enterprise);
-            Fill(new FrequencyTableAdapter(), data.Frequency);
-            Fill(new group_damageTableAdapter(), data.group_damage);
-            Fill(new DamageTableAdapter(), data.Damage);
-            Fill(new Damage_FrequencyTableAdapter(), data.Damage_Frequency);
-            Fill(new RiskTableAdapter(), data.Risk);
-            Fill(new ActivityTableAdapter(), data.Activity);
-            Fill(new Level_InfluenceTableAdapter(), data.Level_Influence);
-            Fill(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
+            myFunctions.Fill(new EnterpriseTableAdapter(), data.Enterprise);
+            myFunctions.Fill(new FrequencyTableAdapter(), data.Frequency);
+            myFunctions.Fill(new group_damageTableAdapter(), data.group_damage);
+            myFunctions.Fill(new DamageTableAdapter(), data.Damage);
+            myFunctions.Fill(new Damage_FrequencyTableAdapter(), data.Damage_Frequency);
+            myFunctions.Fill(new RiskTableAdapter(), data.Risk);
+            myFunctions.Fill(new ActivityTableAdapter(), data.Activity);
+            myFunctions.Fill(new Level_InfluenceTableAdapter(), data.Level_Influence);
+            myFunctions.Fill(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
             return data;
         }
 

@@ -75,31 +75,16 @@ namespace DalbeLix.classTools
             addItem.Click += new EventHandler(this.addItem_Click);
             deleteItem.Click += new EventHandler(this.deleteItem_Click);
 
-            this.okButton = new KryptonButton();
-            this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.okButton.Location = new Point(295, 13);
-            this.okButton.Size = new Size(90, 25);
-            this.okButton.Text = select ? "Выбрать" : "ОК";
+            this.kryptonPanel1 = myFunctions.ButtonBar(this, out this.okButton, out this.cancelButton);
+            if (select)
+                this.okButton.Text = "Выбрать";
             this.okButton.Click += new EventHandler(this.okButton_Click);
-            this.cancelButton = new KryptonButton();
-            this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.cancelButton.CausesValidation = false;
-            this.cancelButton.DialogResult = DialogResult.Cancel;
-            this.cancelButton.Location = new Point(391, 13);
-            this.cancelButton.Size = new Size(90, 25);
-            this.cancelButton.Text = "Отмена";
-            this.kryptonPanel1 = new KryptonPanel();
-            this.kryptonPanel1.Dock = DockStyle.Bottom;
-            this.kryptonPanel1.PanelBackStyle = PaletteBackStyle.PanelAlternate;
-            this.kryptonPanel1.Size = new Size(493, 50);
-            this.kryptonPanel1.Controls.Add(this.okButton);
-            this.kryptonPanel1.Controls.Add(this.cancelButton);
 
             this.ClientSize = new Size(493, 330);
             this.Controls.Add(this.kryptonDataGridView1);
             this.Controls.Add(this.bindingNavigator1);
             this.Controls.Add(this.kryptonPanel1);
-            this.CancelButton = this.cancelButton;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.ShowIcon = false;
@@ -136,8 +121,7 @@ namespace DalbeLix.classTools
 
         private void gridForm_Load(object sender, EventArgs e)
         {
-            this.tableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            this.tableAdapter.Fill(this.table);
+            myFunctions.Fill(this.tableAdapter, this.table);
             // Subscribed after Fill, so only rows the user adds take a new key and the next order.
             this.table.TableNewRow += new DataTableNewRowEventHandler(this.table_TableNewRow);
             this.kryptonDataGridView1.DataSource = this.bindingSource;
