@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
@@ -28,6 +29,33 @@ namespace DalbeLix
         {
             adapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
             adapter.Fill(table);
+        }
+
+        /// <summary>The value of column in the row of table keyed by id, or null when there is none.</summary>
+        public static object Lookup(DataTable table, object id, string column)
+        {
+            DataRow row = id == DBNull.Value ? null : table.Rows.Find(id);
+            return row == null ? null : row[column];
+        }
+
+        /// <summary>The Risk column that holds the damage of a damage group: column_name risk_level_N gives damage_N_id.</summary>
+        public static string DamageColumn(DataRow group)
+        {
+            return "damage_" + group["column_name"].ToString().Substring(11) + "_id";
+        }
+
+        /// <summary>The level (1 green, 2 yellow, 3 red) the risk matrix gives a frequency and a damage; 0 when either is unset.</summary>
+        public static int RiskLevel(RADataSet data, object frequency_id, object damage_id)
+        {
+            DataRow row = frequency_id == DBNull.Value || damage_id == DBNull.Value ? null
+                : data.Damage_Frequency.Rows.Find(new object[] { frequency_id, damage_id });
+            return row == null ? 0 : (int)row["risk_level"];
+        }
+
+        /// <summary>The colour the edit forms paint a risk level with.</summary>
+        public static Color LevelColor(int level)
+        {
+            return level == 1 ? Color.Green : level == 2 ? Color.Yellow : level == 3 ? Color.Red : Color.Empty;
         }
 
         /// <summary>

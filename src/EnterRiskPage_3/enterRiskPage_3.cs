@@ -59,31 +59,11 @@ namespace DalbeLix.EnterRiskPage_3
             get { return this.grid.CurrentRow == null ? null : this.grid.CurrentRow.Tag; }
         }
 
-        /// <summary>The level (1 green, 2 yellow, 3 red) the matrix gives a frequency and a damage; 0 when either is unset.</summary>
-        private static int level(RADataSet data, object frequency_id, object damage_id)
-        {
-            DataRow row = frequency_id == DBNull.Value || damage_id == DBNull.Value ? null
-                : data.Damage_Frequency.Rows.Find(new object[] { frequency_id, damage_id });
-            return row == null ? 0 : (int)row["risk_level"];
-        }
-
-        /// <summary>The colour the edit forms paint a level with.</summary>
-        private static Color levelColor(int level)
-        {
-            return level == 1 ? Color.Green : level == 2 ? Color.Yellow : level == 3 ? Color.Red : Color.Empty;
-        }
-
-        private static object find(DataTable table, object id, string column)
-        {
-            DataRow row = id == DBNull.Value ? null : table.Rows.Find(id);
-            return row == null ? null : row[column];
-        }
-
         private static void paint(DataGridViewCell cell, int level)
         {
             if (level == 0)
                 return;
-            cell.Style.BackColor = cell.Style.SelectionBackColor = levelColor(level);
+            cell.Style.BackColor = cell.Style.SelectionBackColor = myFunctions.LevelColor(level);
             cell.Style.ForeColor = cell.Style.SelectionForeColor = level == 2 ? Color.Black : Color.White;
         }
 
@@ -124,13 +104,13 @@ namespace DalbeLix.EnterRiskPage_3
                 int c = this.bySignificance ? 1 : 0;
                 row.Cells[c++].Value = risk["source_name"];
                 row.Cells[c++].Value = risk["danger_name"];
-                row.Cells[c++].Value = find(this.rADataSet.Frequency, frequency, "name");
+                row.Cells[c++].Value = myFunctions.Lookup(this.rADataSet.Frequency, frequency, "name");
                 List<int> levels = new List<int>();
                 foreach (DataRow g in groups)
                 {
-                    object damage = risk[this.prefix + "damage_" + g["column_name"].ToString().Substring(11) + "_id"];
-                    levels.Add(level(this.rADataSet, frequency, damage));
-                    row.Cells[c].Value = find(this.rADataSet.Damage, damage, "description");
+                    object damage = risk[this.prefix + myFunctions.DamageColumn(g)];
+                    levels.Add(myFunctions.RiskLevel(this.rADataSet, frequency, damage));
+                    row.Cells[c].Value = myFunctions.Lookup(this.rADataSet.Damage, damage, "description");
                     paint(row.Cells[c++], levels.Last());
                 }
                 int top = levels.Count == 0 ? 0 : levels.Max();

@@ -76,10 +76,9 @@ namespace DalbeLix.EnterRiskPage_4
                 DataRow activity = this.rADataSet.Activity.Rows.Find(link["activity_id"]);
                 if (activity == null)
                     continue;
-                DataRow coming = activity["coming_influence_id"] == DBNull.Value ? null : this.rADataSet.Coming_Influence.Rows.Find(activity["coming_influence_id"]);
                 DataRow level = link["level_influence_id"] == DBNull.Value ? null : this.rADataSet.Level_Influence.Rows.Find(link["level_influence_id"]);
                 int i = this.activityGrid.Rows.Add(activity["activity_name"], date(activity["date_bgn"]), date(activity["date_end"]),
-                    activity["price"], coming == null ? null : coming["coming_influence_name"],
+                    activity["price"], myFunctions.Lookup(this.rADataSet.Coming_Influence, activity["coming_influence_id"], "coming_influence_name"),
                     level == null ? null : level["name"] + " (" + level["weight"] + ")");
                 this.activityGrid.Rows[i].Tag = activity["activity_id"];
             }

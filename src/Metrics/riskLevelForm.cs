@@ -131,14 +131,7 @@ namespace DalbeLix.Metrics
         {
             if (e.ColumnIndex < 2 || !(e.Value is int))
                 return;
-            Color color = Color.Transparent;
-            switch ((int)e.Value)
-            {
-                case 1: color = Color.Green; break;
-                case 2: color = Color.Yellow; break;
-                case 3: color = Color.Red; break;
-            }
-            e.CellStyle.BackColor = e.CellStyle.SelectionBackColor = color;
+            e.CellStyle.BackColor = e.CellStyle.SelectionBackColor = myFunctions.LevelColor((int)e.Value);
             e.CellStyle.SelectionForeColor = Color.Black;
         }
 

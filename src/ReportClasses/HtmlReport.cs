@@ -28,29 +28,19 @@ namespace DalbeLix.ReportClasses
         }
 
         /// <summary>A risk level coloured as the edit forms colour it: 1 green, 2 yellow, 3 red.</summary>
-        public static string LevelCell(object level)
+        public static string LevelCell(int level)
         {
-            return "<td class=\"level" + level + "\">" + level + "</td>";
+            string text = level == 0 ? "" : level.ToString();
+            return "<td class=\"level" + text + "\">" + text + "</td>";
         }
 
-        public static string Head(string text, string span)
+        /// <summary>A header cell for each text, all with the same span attribute ("" for none).</summary>
+        public static string Head(string span, params string[] texts)
         {
-            return "<th " + span + ">" + Encode(text) + "</th>";
-        }
-
-        /// <summary>The value of column in the row of table keyed by id, or "" when there is none.</summary>
-        public static object Name(DataTable table, object id, string column)
-        {
-            DataRow row = id is DBNull ? null : table.Rows.Find(id);
-            return row == null ? "" : row[column];
-        }
-
-        /// <summary>The risk level of the matrix for a frequency and a damage, or null when either is missing.</summary>
-        public static object Level(RADataSet data, object frequency_id, object damage_id)
-        {
-            DataRow row = frequency_id is DBNull || damage_id is DBNull ? null
-                : data.Damage_Frequency.Rows.Find(new object[] { frequency_id, damage_id });
-            return row == null ? null : row["risk_level"];
+            string cells = "";
+            foreach (string text in texts)
+                cells += "<th " + span + ">" + Encode(text) + "</th>";
+            return cells;
         }
 
         /// <summary>Reads the risks with the owners, scales and activities they refer to.</summary>

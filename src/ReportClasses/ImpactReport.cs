@@ -17,15 +17,13 @@ namespace DalbeLix.ReportClasses
         {
             RADataSet data = HtmlReport.LoadRisks();
             DataRow[] groups = HtmlReport.Groups(data);
-            string header = "<tr>";
-            foreach (string name in new[] { "№", "Владелец риска", "Объект", "Опасность" })
-                header += HtmlReport.Head(name, "rowspan=\"2\"");
-            header += HtmlReport.Head("Частота", "colspan=\"2\"");
+            string header = "<tr>" + HtmlReport.Head("rowspan=\"2\"", "№", "Владелец риска", "Объект", "Опасность") +
+                HtmlReport.Head("colspan=\"2\"", "Частота");
             foreach (DataRow g in groups)
-                header += HtmlReport.Head("Уровень риска: " + g["name"], "colspan=\"2\"");
-            header += HtmlReport.Head("Мероприятия", "rowspan=\"2\"") + "</tr><tr>" + HtmlReport.Head("текущая", "") + HtmlReport.Head("ожидаемая", "");
+                header += HtmlReport.Head("colspan=\"2\"", "Уровень риска: " + g["name"]);
+            header += HtmlReport.Head("rowspan=\"2\"", "Мероприятия") + "</tr><tr>" + HtmlReport.Head("", "текущая", "ожидаемая");
             foreach (DataRow g in groups)
-                header += HtmlReport.Head("текущий", "") + HtmlReport.Head("ожидаемый", "");
+                header += HtmlReport.Head("", "текущий", "ожидаемый");
             header += "</tr>";
 
             StringBuilder rows = new StringBuilder();
@@ -33,15 +31,15 @@ namespace DalbeLix.ReportClasses
             foreach (DataRow r in HtmlReport.Risks(data))
             {
                 rows.Append("<tr>").Append(HtmlReport.Cell(++n))
-                    .Append(HtmlReport.Cell(HtmlReport.Name(data.Enterprise, r["enterprise_id"], "enterprise_name")))
+                    .Append(HtmlReport.Cell(myFunctions.Lookup(data.Enterprise, r["enterprise_id"], "enterprise_name")))
                     .Append(HtmlReport.Cell(r["source_name"])).Append(HtmlReport.Cell(r["danger_name"]))
-                    .Append(HtmlReport.Cell(HtmlReport.Name(data.Frequency, r["frequency_id"], "name")))
-                    .Append(HtmlReport.Cell(HtmlReport.Name(data.Frequency, r["new_frequency_id"], "name")));
+                    .Append(HtmlReport.Cell(myFunctions.Lookup(data.Frequency, r["frequency_id"], "name")))
+                    .Append(HtmlReport.Cell(myFunctions.Lookup(data.Frequency, r["new_frequency_id"], "name")));
                 foreach (DataRow g in groups)
                 {
-                    string column = g["column_name"].ToString().Substring(11);
-                    rows.Append(HtmlReport.LevelCell(HtmlReport.Level(data, r["frequency_id"], r["damage_" + column + "_id"])))
-                        .Append(HtmlReport.LevelCell(HtmlReport.Level(data, r["new_frequency_id"], r["new_damage_" + column + "_id"])));
+                    string column = myFunctions.DamageColumn(g);
+                    rows.Append(HtmlReport.LevelCell(myFunctions.RiskLevel(data, r["frequency_id"], r[column])))
+                        .Append(HtmlReport.LevelCell(myFunctions.RiskLevel(data, r["new_frequency_id"], r["new_" + column])));
                 }
                 List<string> activities = new List<string>();
                 foreach (DataRow a in data.Activity.Rows)
@@ -49,7 +47,7 @@ namespace DalbeLix.ReportClasses
                     DataRow link = data.Risk_2_Activity.Rows.Find(new object[] { r["risk_id"], a["activity_id"] });
                     if (link != null)
                         activities.Add(HtmlReport.Encode(a["activity_name"] + " (" +
-                            HtmlReport.Name(data.Level_Influence, link["level_influence_id"], "name") + ")"));
+                            myFunctions.Lookup(data.Level_Influence, link["level_influence_id"], "name") + ")"));
                 }
                 rows.Append("<td>").Append(String.Join("<br>", activities)).Append("</td></tr>\n");
             }

@@ -13,10 +13,7 @@ namespace DalbeLix.ReportClasses
         {
             ProgramActivity activities = new ProgramActivity();
             activities.LoadActivities(null);
-            string header = "<tr>";
-            foreach (string name in new[] { "№", "Мероприятие", "Ожидаемое влияние", "Начало", "Окончание", "Затраты", "Эффективность" })
-                header += HtmlReport.Head(name, "");
-            header += "</tr>";
+            string header = "<tr>" + HtmlReport.Head("", "№", "Мероприятие", "Ожидаемое влияние", "Начало", "Окончание", "Затраты", "Эффективность") + "</tr>";
 
             StringBuilder rows = new StringBuilder();
             int n = 0;

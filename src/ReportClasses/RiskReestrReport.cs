@@ -15,14 +15,12 @@ namespace DalbeLix.ReportClasses
         {
             RADataSet data = HtmlReport.LoadRisks();
             DataRow[] groups = HtmlReport.Groups(data);
-            string header = "<tr>";
-            foreach (string name in new[] { "№", "Владелец риска", "Объект", "Процесс", "Оборудование", "Опасность", "Частота" })
-                header += HtmlReport.Head(name, "rowspan=\"2\"");
+            string header = "<tr>" + HtmlReport.Head("rowspan=\"2\"", "№", "Владелец риска", "Объект", "Процесс", "Оборудование", "Опасность", "Частота");
             string second = "";
             foreach (DataRow g in groups)
             {
-                header += HtmlReport.Head(g["name"].ToString(), "colspan=\"2\"");
-                second += HtmlReport.Head("Ущерб", "") + HtmlReport.Head("Уровень риска", "");
+                header += HtmlReport.Head("colspan=\"2\"", g["name"].ToString());
+                second += HtmlReport.Head("", "Ущерб", "Уровень риска");
             }
             header += "</tr><tr>" + second + "</tr>";
 
@@ -31,15 +29,15 @@ namespace DalbeLix.ReportClasses
             foreach (DataRow r in HtmlReport.Risks(data))
             {
                 rows.Append("<tr>").Append(HtmlReport.Cell(++n))
-                    .Append(HtmlReport.Cell(HtmlReport.Name(data.Enterprise, r["enterprise_id"], "enterprise_name")))
+                    .Append(HtmlReport.Cell(myFunctions.Lookup(data.Enterprise, r["enterprise_id"], "enterprise_name")))
                     .Append(HtmlReport.Cell(r["source_name"])).Append(HtmlReport.Cell(r["process_name"]))
                     .Append(HtmlReport.Cell(r["equipment_name"])).Append(HtmlReport.Cell(r["danger_name"]))
-                    .Append(HtmlReport.Cell(HtmlReport.Name(data.Frequency, r["frequency_id"], "name")));
+                    .Append(HtmlReport.Cell(myFunctions.Lookup(data.Frequency, r["frequency_id"], "name")));
                 foreach (DataRow g in groups)
                 {
-                    object damage = r["damage_" + g["column_name"].ToString().Substring(11) + "_id"];
-                    rows.Append(HtmlReport.Cell(HtmlReport.Name(data.Damage, damage, "description")))
-                        .Append(HtmlReport.LevelCell(HtmlReport.Level(data, r["frequency_id"], damage)));
+                    object damage = r[myFunctions.DamageColumn(g)];
+                    rows.Append(HtmlReport.Cell(myFunctions.Lookup(data.Damage, damage, "description")))
+                        .Append(HtmlReport.LevelCell(myFunctions.RiskLevel(data, r["frequency_id"], damage)));
                 }
                 rows.Append("</tr>\n");
             }
