@@ -21,9 +21,7 @@ namespace DalbeLix.Tests
             RADataSet data = new RADataSet();
             data.Project.Rows.Add(id, "Проба", DateTime.Now, id.ToString());
             new ProjectTableAdapter().Update(data.Project);
-            main = new mainForm();
-            main.Show();
-            Application.DoEvents();
+            main = TestUi.ShowMain();
         }
 
         public void Dispose()

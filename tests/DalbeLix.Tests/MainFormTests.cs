@@ -32,15 +32,6 @@ namespace DalbeLix.Tests
             return main._manager.Contents.First(c => c.Title == title);
         }
 
-        /// <summary>Starts the program's main window (the constructor makes a project current).</summary>
-        static mainForm Start()
-        {
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
-
         /// <summary>Leaves through "Выход", as a user ends the program, and starts it again.</summary>
         static mainForm Restart(mainForm main)
         {
@@ -49,7 +40,7 @@ namespace DalbeLix.Tests
             Assert.False(main.Visible);
             main.Dispose();
             new KryptonManager().GlobalPaletteMode = PaletteModeManager.Office2007Blue;
-            return Start();
+            return TestUi.ShowMain();
         }
 
         public MainFormTests()
@@ -60,7 +51,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void StyleMenuRestylesAtOnceAndIsRestoredWithItsCheckMark()
         {
-            mainForm main = Start();
+            mainForm main = TestUi.ShowMain();
             Color blue = main.BackColor;
             ToolStripMenuItem black = Menu(main, "Вид", "Стиль", "Office 2007 - Черный");
             black.PerformClick();
@@ -77,7 +68,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void WindowBoundsAndStateAreRestoredAfterExit()
         {
-            mainForm main = Start();
+            mainForm main = TestUi.ShowMain();
             main.Location = new Point(40, 30);
             main.ClientSize = new Size(700, 500);
             main = Restart(main);
@@ -93,7 +84,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void PanelsShowAndHideFromMenuAndToolbarAndTheirLayoutIsRestored()
         {
-            mainForm main = Start();
+            mainForm main = TestUi.ShowMain();
             ToolStripMenuItem info = Menu(main, "Вид", "Информация");
             Assert.True(Panel(main, "Информация").Visible && info.Checked);
             info.PerformClick();
@@ -115,7 +106,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void AboutShowsTheProgramNameAndVersion()
         {
-            mainForm main = Start();
+            mainForm main = TestUi.ShowMain();
             string name = null, version = null;
             TestUi.WhenShown<aboutForm>(f =>
             {

@@ -10,69 +10,25 @@ namespace DalbeLix.Tests
 {
     public class Pages12Tests : ProgramTest
     {
-        static string cs { get { return Properties.Settings.Default.RAConnectionString; } }
-
-        /// <summary>A new current project listed in the projects store, so the main window opens with the risk pages.</summary>
-        static mainForm OpenMain(Action<RADataSet> fill = null)
-        {
-            TestUi.NewProject();
-            RADataSet data = new RADataSet();
-            ProjectTableAdapter projects = new ProjectTableAdapter();
-            projects.Fill(data.Project);
-            if (data.Project.Rows.Count == 0)
-            {
-                data.Project.Rows.Add(Guid.NewGuid(), "Проект", DateTime.Now, "none");
-                projects.Update(data.Project);
-            }
-            if (fill != null)
-                fill(Read());
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
-
-        static EnterpriseTableAdapter E { get { return new EnterpriseTableAdapter { Connection = { ConnectionString = cs } }; } }
-        static Risk_SourceTableAdapter S { get { return new Risk_SourceTableAdapter { Connection = { ConnectionString = cs } }; } }
-        static DangerTableAdapter D { get { return new DangerTableAdapter { Connection = { ConnectionString = cs } }; } }
-        static RiskTableAdapter R { get { return new RiskTableAdapter { Connection = { ConnectionString = cs } }; } }
-        static Risk_2_ActivityTableAdapter L { get { return new Risk_2_ActivityTableAdapter { Connection = { ConnectionString = cs } }; } }
-
         /// <summary>The project's owners, objects, dangers, risks and their links to activities.</summary>
         static RADataSet Read()
         {
             RADataSet data = new RADataSet();
-            E.Fill(data.Enterprise);
-            S.Fill(data.Risk_Source);
-            D.Fill(data.Danger);
-            R.Fill(data.Risk);
-            L.Fill(data.Risk_2_Activity);
+            TestUi.Fill(new EnterpriseTableAdapter(), data.Enterprise);
+            TestUi.Fill(new Risk_SourceTableAdapter(), data.Risk_Source);
+            TestUi.Fill(new DangerTableAdapter(), data.Danger);
+            TestUi.Fill(new RiskTableAdapter(), data.Risk);
+            TestUi.Fill(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
             return data;
         }
 
         static void Save(RADataSet data)
         {
-            E.Update(data.Enterprise);
-            S.Update(data.Risk_Source);
-            D.Update(data.Danger);
-            R.Update(data.Risk);
-            L.Update(data.Risk_2_Activity);
-        }
-
-        /// <summary>Clicks the page's tool strip item or button with that text.</summary>
-        static void Click(Control page, string text)
-        {
-            ToolStripItem item = All<ToolStrip>(page).SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Text == text);
-            if (item != null)
-                item.PerformClick();
-            else
-                TestUi.Find<Button>(page, text).PerformClick();
-            Application.DoEvents();
-        }
-
-        static T[] All<T>(Control root) where T : Control
-        {
-            return root.Controls.OfType<T>().Concat(root.Controls.Cast<Control>().SelectMany(c => All<T>(c))).ToArray();
+            TestUi.Save(new EnterpriseTableAdapter(), data.Enterprise);
+            TestUi.Save(new Risk_SourceTableAdapter(), data.Risk_Source);
+            TestUi.Save(new DangerTableAdapter(), data.Danger);
+            TestUi.Save(new RiskTableAdapter(), data.Risk);
+            TestUi.Save(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
         }
 
         static void EditObject(string name)
@@ -89,25 +45,25 @@ namespace DalbeLix.Tests
         static string[] Shown(Control page, string column = "source_name")
         {
             Application.DoEvents();
-            return All<DataGridView>(page).Single(g => g.Columns.Cast<DataGridViewColumn>().Any(c => c.DataPropertyName == column)).Rows
+            return TestUi.All<DataGridView>(page).Single(g => g.Columns.Cast<DataGridViewColumn>().Any(c => c.DataPropertyName == column)).Rows
                 .Cast<DataGridViewRow>().Select(r => (string)((DataRowView)r.DataBoundItem)[column]).ToArray();
         }
 
         [Fact]
         public void Page1AddsEditsAndDeletesAnObjectThroughItsEditForm()
         {
-            mainForm main = OpenMain();
+            mainForm main = TestUi.OpenMain();
             enterRiskPage_1 page = TestUi.Find<enterRiskPage_1>(main);
 
             EditObject("Насос");
-            Click(page, "Добавить");
+            TestUi.Click(page, "Добавить");
             DataRow saved = Read().Risk_Source.Rows.Cast<DataRow>().Single();
             Assert.Equal("Насос", saved["source_name"]);
             Assert.Equal("Предприятие", saved["enterprise_name"]);
             Assert.Equal(new[] { "Насос" }, Shown(page));
 
             EditObject("Насос 2");
-            Click(page, "Изменить");
+            TestUi.Click(page, "Изменить");
             Assert.Equal(new[] { "Насос 2" }, Shown(page));
 
             RADataSet data = Read();
@@ -115,7 +71,7 @@ namespace DalbeLix.Tests
             data.Risk.Rows.Add(Guid.NewGuid(), saved["risk_source_id"], data.Danger.Rows[0]["danger_id"]);
             Save(data);
             TestUi.AnswerMessageBox("Yes");
-            Click(page, "Удалить");
+            TestUi.Click(page, "Удалить");
             data = Read();
             Assert.Empty(data.Risk_Source.Rows);
             Assert.Empty(data.Risk.Rows);
@@ -145,15 +101,16 @@ namespace DalbeLix.Tests
         public void Page2AddsAndRemovesDangersOfTheChosenObject()
         {
             Guid source = Guid.NewGuid();
-            mainForm main = OpenMain(d =>
+            mainForm main = TestUi.OpenMain(() =>
             {
+                RADataSet d = Read();
                 d.Risk_Source.Rows.Add(source, 0, d.Enterprise.Rows[0]["enterprise_id"], "Котёл");
                 d.Danger.Rows.Add(Guid.NewGuid(), 0, "Пожар");
                 d.Danger.Rows.Add(Guid.NewGuid(), 0, "Взрыв");
                 d.Danger.Rows.Add(Guid.NewGuid(), 1, "Шум");
                 Save(d);
             });
-            Click(TestUi.Find<enterRiskPage_1>(main), "Далее >");
+            TestUi.Click(TestUi.Find<enterRiskPage_1>(main), "Далее >");
             enterRiskPage_2 page = TestUi.Find<enterRiskPage_2>(main);
             Assert.True(page.Visible);
 
@@ -165,7 +122,7 @@ namespace DalbeLix.Tests
                 list.SetItemChecked(0, true);
                 TestUi.Find<Button>(f, "ОК").PerformClick();
             });
-            Click(page, "Добавить опасность");
+            TestUi.Click(page, "Добавить опасность");
             Assert.Equal(new[] { "Взрыв", "Пожар" }, offered);
             Assert.Equal(new[] { "Взрыв" }, Shown(page, "danger_name"));
             RADataSet data = Read();
@@ -175,7 +132,7 @@ namespace DalbeLix.Tests
             data.Risk_2_Activity.Rows.Add(risk["risk_id"], Guid.NewGuid(), Guid.NewGuid());
             Save(data);
             TestUi.AnswerMessageBox("Yes");
-            Click(page, "Удалить опасность");
+            TestUi.Click(page, "Удалить опасность");
             data = Read();
             Assert.Empty(data.Risk.Rows);
             Assert.Empty(data.Risk_2_Activity.Rows);
@@ -187,8 +144,9 @@ namespace DalbeLix.Tests
         public void FilterNarrowsTheListsToTheChosenOwnerAndRestoresThem()
         {
             Guid shop = Guid.NewGuid();
-            mainForm main = OpenMain(data =>
+            mainForm main = TestUi.OpenMain(() =>
             {
+                RADataSet data = Read();
                 object root = data.Enterprise.Rows[0]["enterprise_id"];
                 data.Enterprise.Rows.Add(shop, root, "Цех 1");
                 data.Risk_Source.Rows.Add(Guid.NewGuid(), 0, root, "Котёл");
@@ -220,12 +178,12 @@ namespace DalbeLix.Tests
         [Fact]
         public void InformationPanelShowsTheHintOfThePageShown()
         {
-            mainForm main = OpenMain();
+            mainForm main = TestUi.OpenMain();
             TextBox topic = TestUi.Find<TextBox>(TestUi.Find<helpUserControl>(main));
             Assert.StartsWith("Шаг 1.", topic.Text);
-            Click(TestUi.Find<enterRiskPage_1>(main), "Далее >");
+            TestUi.Click(TestUi.Find<enterRiskPage_1>(main), "Далее >");
             Assert.StartsWith("Шаг 2.", topic.Text);
-            Click(TestUi.Find<enterRiskPage_2>(main), "< Назад");
+            TestUi.Click(TestUi.Find<enterRiskPage_2>(main), "< Назад");
             Assert.StartsWith("Шаг 1.", topic.Text);
             main.Dispose();
         }

@@ -15,16 +15,15 @@ namespace DalbeLix.Tests
     public class Pages34Tests : ProgramTest
     {
         static string cs { get { return Properties.Settings.Default.RAConnectionString; } }
-        static RiskTableAdapter R { get { return new RiskTableAdapter { Connection = { ConnectionString = cs } }; } }
 
         /// <summary>The template's scales: frequencies and damages by weight (damages of group risk_level_N).</summary>
         static RADataSet Scales()
         {
             RADataSet data = new RADataSet();
-            new FrequencyTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.Frequency);
-            new DamageTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.Damage);
-            new group_damageTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.group_damage);
-            new Damage_FrequencyTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.Damage_Frequency);
+            TestUi.Fill(new FrequencyTableAdapter(), data.Frequency);
+            TestUi.Fill(new DamageTableAdapter(), data.Damage);
+            TestUi.Fill(new group_damageTableAdapter(), data.group_damage);
+            TestUi.Fill(new Damage_FrequencyTableAdapter(), data.Damage_Frequency);
             return data;
         }
 
@@ -43,10 +42,10 @@ namespace DalbeLix.Tests
         static Guid NewRisk(string name, int f = 0, int d = 0)
         {
             RADataSet data = Scales();
-            new EnterpriseTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.Enterprise);
+            TestUi.Fill(new EnterpriseTableAdapter(), data.Enterprise);
             Guid source = Guid.NewGuid(), risk = Guid.NewGuid();
             data.Risk_Source.Rows.Add(source, 0, data.Enterprise.Rows[0]["enterprise_id"], name);
-            new Risk_SourceTableAdapter { Connection = { ConnectionString = cs } }.Update(data.Risk_Source);
+            TestUi.Save(new Risk_SourceTableAdapter(), data.Risk_Source);
             DataRow r = data.Risk.Rows.Add(risk, source);
             if (f > 0)
             {
@@ -54,29 +53,11 @@ namespace DalbeLix.Tests
                 for (int g = 1; g <= 4; g++)
                     r["damage_" + g + "_id"] = D(data, g, d);
             }
-            R.Update(data.Risk);
+            TestUi.Save(new RiskTableAdapter(), data.Risk);
             return risk;
         }
 
-        static DataRow Saved(Guid risk) { return R.GetDataByRiskId(risk).Rows[0]; }
-
-        /// <summary>A new current project listed in the projects store, so the main window opens with the risk pages.</summary>
-        static mainForm OpenMain()
-        {
-            TestUi.NewProject();
-            RADataSet data = new RADataSet();
-            ProjectTableAdapter projects = new ProjectTableAdapter();
-            projects.Fill(data.Project);
-            if (data.Project.Rows.Count == 0)
-            {
-                data.Project.Rows.Add(Guid.NewGuid(), "Проект", DateTime.Now, "none");
-                projects.Update(data.Project);
-            }
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
+        static DataRow Saved(Guid risk) { return new RiskTableAdapter { Connection = { ConnectionString = cs } }.GetDataByRiskId(risk).Rows[0]; }
 
         static Crownwood.Magic.Controls.TabControl Tabs(mainForm main) { return TestUi.Find<Crownwood.Magic.Controls.TabControl>(main); }
 
@@ -88,24 +69,9 @@ namespace DalbeLix.Tests
             return TestUi.Find<T>(Tabs(main).TabPages[index]);
         }
 
-        static void Click(Control page, string text)
-        {
-            ToolStripItem item = All<ToolStrip>(page).SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Text == text);
-            if (item != null)
-                item.PerformClick();
-            else
-                TestUi.Find<Button>(page, text).PerformClick();
-            Application.DoEvents();
-        }
-
-        static T[] All<T>(Control root) where T : Control
-        {
-            return root.Controls.OfType<T>().Concat(root.Controls.Cast<Control>().SelectMany(c => All<T>(c))).ToArray();
-        }
-
         static T Named<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true)[0]; }
 
-        static DataGridView Grid(Control page, int i = 0) { return All<DataGridView>(page)[i]; }
+        static DataGridView Grid(Control page, int i = 0) { return TestUi.All<DataGridView>(page)[i]; }
 
         static string[] Column(DataGridView grid, int column)
         {
@@ -126,7 +92,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void Page3AssessmentIsSavedAndListedInMatrixColoursAlsoAfterARestart()
         {
-            mainForm main = OpenMain();
+            mainForm main = TestUi.OpenMain();
             Guid risk = NewRisk("Котельная");
             enterRiskPage_3 page = Page<enterRiskPage_3>(main, 2);
             Assert.Equal(new[] { "Котельная" }, Column(Grid(page), 0));
@@ -136,54 +102,46 @@ namespace DalbeLix.Tests
             TestUi.WhenShown<enterRiskPage_3_EditForm>(f =>
             {
                 Assess(f, 4, 3);
-                marks = All<Panel>(Named<Control>(f, "tlpRisk")).Select(p => p.BackColor).ToArray();
+                marks = TestUi.All<Panel>(Named<Control>(f, "tlpRisk")).Select(p => p.BackColor).ToArray();
                 TestUi.Find<Button>(f, "ОК").PerformClick();
             });
-            Click(page, "Оценить");
+            TestUi.Click(page, "Оценить");
             Assert.Equal(Enumerable.Repeat(Color.Red, 4), marks);
             RADataSet s = Scales();
             Assert.Equal(F(s, 5), Saved(risk)["frequency_id"]);
             Assert.Equal(D(s, 3, 4), Saved(risk)["damage_3_id"]);
 
             main.Dispose();
-            main = OpenMainAgain();
+            main = TestUi.ShowMain();
             DataGridViewRow row = Grid(Page<enterRiskPage_3>(main, 2)).Rows[0];
             Assert.Equal("Почти наверняка", row.Cells[2].Value);
             Assert.Equal(new[] { "Катастрофический", "Катастрофический", "Катастрофический", "Катастрофический" },
                 Enumerable.Range(3, 4).Select(i => row.Cells[i].Value));
             Assert.All(Enumerable.Range(3, 4), i => Assert.Equal(Color.Red, row.Cells[i].Style.BackColor));
 
-            Click(Tabs(main).TabPages[2], "Далее >");
+            TestUi.Click(Tabs(main).TabPages[2], "Далее >");
             Assert.Equal(3, Tabs(main).SelectedIndex);
-            Click(Tabs(main).TabPages[3], "< Назад");
+            TestUi.Click(Tabs(main).TabPages[3], "< Назад");
             Assert.Equal(2, Tabs(main).SelectedIndex);
             main.Dispose();
-        }
-
-        static mainForm OpenMainAgain()
-        {
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
-            return main;
         }
 
         [Fact]
         public void Page31ListsAssessedRisksMostSignificantFirstAndHonoursTheFilter()
         {
-            mainForm main = OpenMain();
+            mainForm main = TestUi.OpenMain();
             NewRisk("Не оценён");
             NewRisk("Низкий", 1, 1);
             Guid oneRed = NewRisk("Один красный", 1, 1), twoRed = NewRisk("Два красных", 1, 1);
             RADataSet s = Scales();
             RADataSet data = new RADataSet();
-            R.Fill(data.Risk);
+            TestUi.Fill(new RiskTableAdapter(), data.Risk);
             data.Risk.Rows.Find(oneRed)["damage_1_id"] = D(s, 1, 4);
             data.Risk.Rows.Find(oneRed)["frequency_id"] = F(s, 3);
             data.Risk.Rows.Find(twoRed)["damage_1_id"] = D(s, 1, 4);
             data.Risk.Rows.Find(twoRed)["damage_2_id"] = D(s, 2, 4);
             data.Risk.Rows.Find(twoRed)["frequency_id"] = F(s, 3);
-            R.Update(data.Risk);
+            TestUi.Save(new RiskTableAdapter(), data.Risk);
 
             DataGridView grid = Grid(Page<enterRiskPage_31>(main, 3));
             Assert.Equal(new[] { "Два красных", "Один красный", "Низкий" }, Column(grid, 1));
@@ -203,7 +161,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void Page4ExpectedAssessmentStartsFromTheCurrentOne()
         {
-            mainForm main = OpenMain();
+            mainForm main = TestUi.OpenMain();
             Guid risk = NewRisk("Котельная", 4, 3);
             enterRiskPage_4 page = Page<enterRiskPage_4>(main, 4);
 
@@ -215,7 +173,7 @@ namespace DalbeLix.Tests
                     .Invoke(f, new object[] { null, EventArgs.Empty });
                 TestUi.Find<Button>(f, "ОК").PerformClick();
             });
-            Click(page, "Оценить");
+            TestUi.Click(page, "Оценить");
             DataRow saved = Saved(risk);
             Assert.Equal(saved["frequency_id"], saved["new_frequency_id"]);
             Assert.All(Enumerable.Range(1, 4), g => Assert.Equal(saved["damage_" + g + "_id"], saved["new_damage_" + g + "_id"]));
@@ -229,7 +187,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void Page4AddsChangesAndRemovesActivitiesOfTheSelectedRisk()
         {
-            mainForm main = OpenMain();
+            mainForm main = TestUi.OpenMain();
             Guid first = NewRisk("Котельная"), second = NewRisk("Склад");
             enterRiskPage_4 page = Page<enterRiskPage_4>(main, 4);
             DataGridView risks = Grid(page), activities = Grid(page, 1);
@@ -238,15 +196,15 @@ namespace DalbeLix.Tests
             TestUi.WhenShown<activityEditForm>(f =>
             {
                 f.Controls.OfType<TableLayoutPanel>().Single().Controls[1].Text = "Обучение";
-                All<NumericUpDown>(f).Single().Value = 1500;
-                All<ComboBox>(f)[1].SelectedIndex = 2;
+                TestUi.All<NumericUpDown>(f).Single().Value = 1500;
+                TestUi.All<ComboBox>(f)[1].SelectedIndex = 2;
                 TestUi.Find<Button>(f, "ОК").PerformClick();
             });
-            Click(page, "Добавить");
+            TestUi.Click(page, "Добавить");
             Assert.Equal(new[] { "Обучение" }, Column(activities, 0));
             Assert.Equal("Сильное (3)", activities.Rows[0].Cells[5].Value);
             RADataSet data = new RADataSet();
-            new ActivityTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.Activity);
+            TestUi.Fill(new ActivityTableAdapter(), data.Activity);
             Assert.Equal(1500m, data.Activity.Rows[0]["price"]);
             Guid activity = (Guid)data.Activity.Rows[0]["activity_id"];
 
@@ -255,7 +213,7 @@ namespace DalbeLix.Tests
                 f.Controls.OfType<TableLayoutPanel>().Single().Controls[1].Text = "Обучение персонала";
                 TestUi.Find<Button>(f, "ОК").PerformClick();
             });
-            Click(page, "Изменить");
+            TestUi.Click(page, "Изменить");
             Assert.Equal(new[] { "Обучение персонала" }, Column(activities, 0));
 
             Risk_2_ActivityTableAdapter links = new Risk_2_ActivityTableAdapter { Connection = { ConnectionString = cs } };
@@ -263,14 +221,14 @@ namespace DalbeLix.Tests
             data.Risk_2_Activity.Rows.Add(second, activity);
             links.Update(data.Risk_2_Activity);
             TestUi.AnswerMessageBox("Yes");
-            Click(page, "Удалить");
+            TestUi.Click(page, "Удалить");
             Assert.Empty(activities.Rows);
             Assert.Equal(new object[] { second }, links.GetDataByActivity_Id(activity).Rows.Cast<DataRow>().Select(r => r["risk_id"]));
             Assert.Equal(1, new ActivityTableAdapter { Connection = { ConnectionString = cs } }.GetData().Rows.Count);
 
             risks.CurrentCell = risks.Rows[1].Cells[0];
             TestUi.AnswerMessageBox("Yes");
-            Click(page, "Удалить");
+            TestUi.Click(page, "Удалить");
             Assert.Empty(links.GetData().Rows);
             Assert.Empty(new ActivityTableAdapter { Connection = { ConnectionString = cs } }.GetData().Rows);
             main.Dispose();
@@ -283,22 +241,22 @@ namespace DalbeLix.Tests
             Guid risk = NewRisk("Котельная");
             RADataSet s = Scales();
             s.Damage_Frequency.Rows.Find(new[] { F(s, 1), D(s, 2, 1) })["risk_level"] = 2;
-            new Damage_FrequencyTableAdapter { Connection = { ConnectionString = cs } }.Update(s.Damage_Frequency);
+            TestUi.Save(new Damage_FrequencyTableAdapter(), s.Damage_Frequency);
 
             using (enterRiskPage_3_EditForm f = new enterRiskPage_3_EditForm(risk.ToString(), 0, 1))
             {
                 f.Show();
                 Assess(f, 0, 0);
                 Control marks = Named<Control>(f, "tlpRisk");
-                Assert.Equal(new[] { "Panel_1", "Panel_2", "Panel_3", "Panel_4" }, All<Panel>(marks).Select(p => p.Name));
-                Assert.Equal(new[] { Color.Green, Color.Yellow, Color.Green, Color.Green }, All<Panel>(marks).Select(p => p.BackColor));
+                Assert.Equal(new[] { "Panel_1", "Panel_2", "Panel_3", "Panel_4" }, TestUi.All<Panel>(marks).Select(p => p.Name));
+                Assert.Equal(new[] { Color.Green, Color.Yellow, Color.Green, Color.Green }, TestUi.All<Panel>(marks).Select(p => p.BackColor));
             }
             enterRiskPage_3 page = new enterRiskPage_3();
             page.refreshData();
             Assert.DoesNotContain("Прочий ущерб", Grid(page).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
 
             s.group_damage.Select("column_name = 'risk_level_5'")[0]["enable"] = true;
-            new group_damageTableAdapter { Connection = { ConnectionString = cs } }.Update(s.group_damage);
+            TestUi.Save(new group_damageTableAdapter(), s.group_damage);
             page.refreshData();
             Assert.Contains("Прочий ущерб", Grid(page).Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
             using (enterRiskPage_3_EditForm f = new enterRiskPage_3_EditForm(risk.ToString(), 0, 1))
@@ -313,22 +271,22 @@ namespace DalbeLix.Tests
             Guid risk = NewRisk("Котельная", 4, 3);
             RADataSet s = Scales();
             RADataSet data = new RADataSet();
-            R.Fill(data.Risk);
+            TestUi.Fill(new RiskTableAdapter(), data.Risk);
             DataRow r = data.Risk.Rows[0];
             r["new_frequency_id"] = F(s, 2);
             for (int g = 1; g <= 4; g++)
                 r["new_damage_" + g + "_id"] = D(s, g, 1);
             r["damage_5_id"] = D(s, 5, 1);
             r["new_damage_5_id"] = D(s, 5, 4);
-            R.Update(data.Risk);
-            new Level_InfluenceTableAdapter { Connection = { ConnectionString = cs } }.Fill(data.Level_Influence);
+            TestUi.Save(new RiskTableAdapter(), data.Risk);
+            TestUi.Fill(new Level_InfluenceTableAdapter(), data.Level_Influence);
             Guid weak = Guid.NewGuid(), medium = Guid.NewGuid();
             data.Activity.Rows.Add(weak, "Слабое");
             data.Activity.Rows.Add(medium, "Среднее");
-            new ActivityTableAdapter { Connection = { ConnectionString = cs } }.Update(data.Activity);
+            TestUi.Save(new ActivityTableAdapter(), data.Activity);
             data.Risk_2_Activity.Rows.Add(risk, weak, data.Level_Influence.Select("weight = 1")[0]["level_influence_id"]);
             data.Risk_2_Activity.Rows.Add(risk, medium, data.Level_Influence.Select("weight = 2")[0]["level_influence_id"]);
-            new Risk_2_ActivityTableAdapter { Connection = { ConnectionString = cs } }.Update(data.Risk_2_Activity);
+            TestUi.Save(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
 
             // (2 - 4) + 4 * (1 - 3) = -10 shared 1 : 2 between the two activities; group 5 is disabled.
             Assert.Equal(-3.3m, decimal.Parse(new Activity(weak, "Слабое", "", "", "", "").Effect));

@@ -185,9 +185,7 @@ namespace DalbeLix.Tests
         {
             Guid first = AddProject("Первый"), second = AddProject("Второй");
             SetCurrent(first, "Первый");
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
+            mainForm main = TestUi.ShowMain();
             Assert.Equal("DalbeLix - Первый", main.Text);
             enterRiskPage_1 page = TestUi.Find<enterRiskPage_1>(main);
 
@@ -229,9 +227,7 @@ namespace DalbeLix.Tests
             Guid first = AddProject("Первый");
             AddProject("Второй");
             SetCurrent(first, "Первый");
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
+            mainForm main = TestUi.ShowMain();
             projectMainForm form = ShowProjects();
 
             Select(form, "Второй");
@@ -305,9 +301,7 @@ namespace DalbeLix.Tests
                 dialog = f;
                 Click(f, "Выйти");
             });
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
+            mainForm main = TestUi.ShowMain();
 
             Assert.False(dialog._isCloseApplication);
             Assert.False(dialog.Visible);

@@ -41,18 +41,6 @@ namespace DalbeLix.Tests
             return row;
         }
 
-        private static void Fill<T>(RATableAdapter<T> adapter, T table) where T : RADataSet.RATable, new()
-        {
-            adapter.Connection.ConnectionString = Properties.Settings.Default.RAConnectionString;
-            adapter.Fill(table);
-        }
-
-        private static void Save<T>(RATableAdapter<T> adapter, T table) where T : RADataSet.RATable, new()
-        {
-            adapter.Connection.ConnectionString = Properties.Settings.Default.RAConnectionString;
-            adapter.Update(table);
-        }
-
         /// <summary>
         /// Two production risks of two owners (and one occupational risk that no report holds):
         /// A 'Вероятно' (4) → 'Маловероятно' (2), life damage 3 → 1; B 'Почти наверняка' (5) →
@@ -63,15 +51,15 @@ namespace DalbeLix.Tests
         {
             project = TestUi.NewProject();
             RADataSet data = new RADataSet();
-            Fill(new FrequencyTableAdapter(), data.Frequency);
+            TestUi.Fill(new FrequencyTableAdapter(), data.Frequency);
             Func<int, object> freq = w => data.Frequency.Select("weight = " + w)[0]["frequency_id"];
-            Fill(new group_damageTableAdapter(), data.group_damage);
-            Fill(new DamageTableAdapter(), data.Damage);
+            TestUi.Fill(new group_damageTableAdapter(), data.group_damage);
+            TestUi.Fill(new DamageTableAdapter(), data.Damage);
             Func<int, int, object> damage = (g, w) => data.Damage.Rows.Cast<DataRow>().First(d => (int)d["weight"] == w &&
                 d["group_damage_id"].Equals(data.group_damage.Select("column_name = 'risk_level_" + g + "'")[0]["group_damage_id"]))["damage_id"];
-            Fill(new Level_InfluenceTableAdapter(), data.Level_Influence);
+            TestUi.Fill(new Level_InfluenceTableAdapter(), data.Level_Influence);
             Func<string, object> level = n => data.Level_Influence.Select("name = '" + n + "'")[0]["level_influence_id"];
-            Fill(new Coming_InfluenceTableAdapter(), data.Coming_Influence);
+            TestUi.Fill(new Coming_InfluenceTableAdapter(), data.Coming_Influence);
 
             shop1 = Guid.NewGuid();
             Guid shop2 = Guid.NewGuid(), process = Guid.NewGuid(), equipment = Guid.NewGuid(), danger1 = Guid.NewGuid(), danger2 = Guid.NewGuid();
@@ -97,14 +85,14 @@ namespace DalbeLix.Tests
             Add(data.Risk_2_Activity, "risk_id", a, "activity_id", x, "level_influence_id", level("Сильное"));
             Add(data.Risk_2_Activity, "risk_id", a, "activity_id", y, "level_influence_id", level("Слабое"));
             Add(data.Risk_2_Activity, "risk_id", b, "activity_id", y, "level_influence_id", level("Среднее"));
-            Save(new EnterpriseTableAdapter(), data.Enterprise);
-            Save(new ProcessTableAdapter(), data.Process);
-            Save(new EquipmentTableAdapter(), data.Equipment);
-            Save(new DangerTableAdapter(), data.Danger);
-            Save(new Risk_SourceTableAdapter(), data.Risk_Source);
-            Save(new RiskTableAdapter(), data.Risk);
-            Save(new ActivityTableAdapter(), data.Activity);
-            Save(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
+            TestUi.Save(new EnterpriseTableAdapter(), data.Enterprise);
+            TestUi.Save(new ProcessTableAdapter(), data.Process);
+            TestUi.Save(new EquipmentTableAdapter(), data.Equipment);
+            TestUi.Save(new DangerTableAdapter(), data.Danger);
+            TestUi.Save(new Risk_SourceTableAdapter(), data.Risk_Source);
+            TestUi.Save(new RiskTableAdapter(), data.Risk);
+            TestUi.Save(new ActivityTableAdapter(), data.Activity);
+            TestUi.Save(new Risk_2_ActivityTableAdapter(), data.Risk_2_Activity);
             return new mainForm();
         }
 

@@ -19,9 +19,7 @@ namespace DalbeLix.Tests
                 dialog = f;
                 TestUi.Find<Button>(f, "Выйти").PerformClick();
             });
-            mainForm main = new mainForm();
-            main.Show();
-            Application.DoEvents();
+            mainForm main = TestUi.ShowMain();
 
             Assert.NotNull(dialog);
             Assert.True(dialog._isCloseApplication);

@@ -58,6 +58,49 @@ namespace DalbeLix.Tests
             adapter.Update(data.Project);
         }
 
+        /// <summary>A new main window, shown and through its start-up work.</summary>
+        public static mainForm ShowMain()
+        {
+            mainForm main = new mainForm();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        /// <summary>
+        /// A new current project listed in the projects store, so the main window opens with the risk
+        /// pages; prepare runs on the project before the window opens.
+        /// </summary>
+        public static mainForm OpenMain(Action prepare = null)
+        {
+            NewProject();
+            Data.RADataSet data = new Data.RADataSet();
+            Data.RADataSetTableAdapters.ProjectTableAdapter projects = new Data.RADataSetTableAdapters.ProjectTableAdapter();
+            projects.Fill(data.Project);
+            if (data.Project.Rows.Count == 0)
+            {
+                data.Project.Rows.Add(Guid.NewGuid(), "Проект", DateTime.Now, "none");
+                projects.Update(data.Project);
+            }
+            if (prepare != null)
+                prepare();
+            return ShowMain();
+        }
+
+        /// <summary>Fills table through adapter from the current project.</summary>
+        public static void Fill<T>(Data.RADataSetTableAdapters.RATableAdapter<T> adapter, T table) where T : Data.RADataSet.RATable, new()
+        {
+            adapter.Connection.ConnectionString = Properties.Settings.Default.RAConnectionString;
+            adapter.Fill(table);
+        }
+
+        /// <summary>Writes table through adapter into the current project.</summary>
+        public static void Save<T>(Data.RADataSetTableAdapters.RATableAdapter<T> adapter, T table) where T : Data.RADataSet.RATable, new()
+        {
+            adapter.Connection.ConnectionString = Properties.Settings.Default.RAConnectionString;
+            adapter.Update(table);
+        }
+
         /// <summary>
         /// Runs action once on the first visible open form that matches, from a timer, so it also
         /// reaches a modal dialog (ShowDialog or MessageBox.Show) the code under test is waiting on.
@@ -87,6 +130,23 @@ namespace DalbeLix.Tests
         public static void AnswerMessageBox(string button)
         {
             WhenShown(f => f.GetType().Name.Contains("MessageBox"), f => Find<Button>(f, button).PerformClick());
+        }
+
+        /// <summary>Clicks the tool strip item or else the button with that text below root, and lets the result show.</summary>
+        public static void Click(Control root, string text)
+        {
+            ToolStripItem item = All<ToolStrip>(root).SelectMany(s => s.Items.Cast<ToolStripItem>()).FirstOrDefault(i => i.Text == text);
+            if (item != null)
+                item.PerformClick();
+            else
+                Find<Button>(root, text).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Every control of type T below root.</summary>
+        public static T[] All<T>(Control root) where T : Control
+        {
+            return root.Controls.OfType<T>().Concat(root.Controls.Cast<Control>().SelectMany(c => All<T>(c))).ToArray();
         }
 
         /// <summary>The control of type T below root whose Text is text (any text when null).</summary>
