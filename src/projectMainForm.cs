@@ -403,6 +403,8 @@ namespace DalbeLix
                     projectListView.Items.Add(item);
                 }
             }
+            // Mono's Items.Clear drops the selection without raising SelectedIndexChanged.
+            projectListView_SelectedIndexChanged(projectListView, EventArgs.Empty);
         }
 
         private void createKryptonButton_Click(object sender, EventArgs e)

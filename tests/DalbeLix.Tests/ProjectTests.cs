@@ -257,6 +257,7 @@ namespace DalbeLix.Tests
             Click(form, "Удалить");
             Assert.False(File.Exists(DataFile(second)));
             Assert.Equal(new[] { "Первый" }, List(form).Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.All(new[] { "Открыть", "Переименовать", "Удалить", "Экспорт" }, b => Assert.False(TestUi.Find<Button>(form, b).Enabled));
 
             Select(form, "Первый");
             List<string> boxes = AnswerMessageBoxes("OK");
