@@ -75,7 +75,7 @@ namespace DalbeLix
         {
             get
             {
-                return true;
+                return false;
             }
         }
 
@@ -173,6 +173,7 @@ namespace DalbeLix
 				{
 					this.InnerList.Reverse();
 				}
+				if (onListChanged != null) onListChanged(this, resetEvent);
 			}
 			finally
 			{
@@ -276,7 +277,7 @@ namespace DalbeLix
                 activityData.effect = total_str;
             }
             
-            activityData.activity_id = System.Guid.NewGuid();
+            activityData.activity_id = activity_id;
             activityData.activity_name = activity_name;
             activityData.coming_influence_name = coming_influence_name;
             if (date_bgn != "")

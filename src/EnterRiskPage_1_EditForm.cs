@@ -400,7 +400,7 @@ namespace DalbeLix
             mfCursor = ((mainForm)Application.OpenForms["mainForm"]).Cursor;
             if (mfCursor != null)
             {
-                mfCursor = Cursors.WaitCursor;
+                Application.OpenForms["mainForm"].Cursor = Cursors.WaitCursor;
             }
             InitializeComponent();
             this.enterpriseTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
@@ -409,7 +409,7 @@ namespace DalbeLix
             this.risk_SourceTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
             this.risk_SourceTableAdapter.Fill(this.rADataSet.Risk_Source);
             // Find returns -1 when no row has that key. In that case currentKey and _enterprise_id
-            // stay null and the binding keeps its current position.
+            // stay null and the table is emptied, so no other object is shown or saved.
             int pos = bindingSource.Find("risk_source_id", _CurrentKye);
             if (pos > -1)
             {
@@ -419,6 +419,8 @@ namespace DalbeLix
                 // tree.
                 this._enterprise_id = ((DataRowView)(this.bindingSource.Current))["enterprise_id"].ToString();
             }
+            else
+                this.rADataSet.Risk_Source.Clear();
             if (viewType == 0)
             {
                 this.okButton.Visible = false;
@@ -459,7 +461,7 @@ namespace DalbeLix
         {
             if (mfCursor != null)
             {
-                mfCursor = Cursors.Default;
+                Application.OpenForms["mainForm"].Cursor = Cursors.Default;
             }
         }
 
@@ -510,6 +512,7 @@ namespace DalbeLix
                 dr["process_id"] = frmselect.process_id;
                 this.processTextBox.Text = frmselect.process_name;
             }
+            frmselect.Dispose();
         }
 
         private void buttonSpecAny2_Click(object sender, EventArgs e)
@@ -530,6 +533,7 @@ namespace DalbeLix
                 dr["equipment_id"] = frmselect.equipment_id;
                 this.equipmentTextBox.Text = frmselect.equipment_name;
             }
+            frmselect.Dispose();
         }
 
         private void buttonSpecAny3_Click(object sender, EventArgs e)

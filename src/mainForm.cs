@@ -1342,15 +1342,16 @@ namespace DalbeLix
                 fForm.ShowDialog();
             }
             /// <summary>
-            /// Clears the checks on every item under the actions menu before marking this one, so
-            /// at most one action appears selected.
+            /// Does nothing when this action is already selected; otherwise clears the checks on
+            /// every item under the actions menu before marking this one, so at most one action
+            /// appears selected.
             /// </summary>
             private void toolStripMenuItem11_Click( object sender, EventArgs e )
             {
-                foreach ( ToolStripMenuItem tsmi in doMenuItem.DropDownItems)
-                    tsmi.Checked = false;
                 if ( toolStripMenuItem11.Checked )
                     return;
+                foreach ( ToolStripMenuItem tsmi in doMenuItem.DropDownItems)
+                    tsmi.Checked = false;
                     
                 toolStripMenuItem11.Checked = true;
                 showEnterRiskTabs();

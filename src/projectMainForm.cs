@@ -264,13 +264,13 @@ namespace DalbeLix
             {
                 try
                 {
-                    // The data file is removed before the row. If the database update then fails,
-                    // the catch cancels the edit, but the .prj file is already gone.
-                    File.Delete(Application.StartupPath + "\\Data\\" + fileName + ".prj");
-
                     bindingSource.RemoveCurrent();
                     bindingSource.EndEdit();
                     projectTableAdapter.Update(rADataSet.Project);
+
+                    // The data file is removed only once the row is gone from the store, so a
+                    // failed update loses no project data.
+                    File.Delete(Application.StartupPath + "\\Data\\" + fileName + ".prj");
 
                     fillListView();
 
@@ -279,6 +279,8 @@ namespace DalbeLix
                 catch
                 {
                     bindingSource.CancelEdit();
+                    // CancelEdit does not bring back a removed row.
+                    rADataSet.Project.RejectChanges();
                     return false;
                 }
             }
@@ -325,7 +327,7 @@ namespace DalbeLix
                 catch (Exception ex)
                 {
                     bindingSource.CancelEdit();
-                    throw ex;
+                    MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -540,7 +542,7 @@ namespace DalbeLix
                     }
                     catch (Exception ex)
                     {
-                        throw ex;
+                        MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else

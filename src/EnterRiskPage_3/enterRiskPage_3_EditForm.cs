@@ -44,8 +44,8 @@ namespace DalbeLix.EnterRiskPage_3
 
             getDamage();
 
-            // If the key is not found the form stays on the first Risk row and currentKey stays
-            // unset.
+            // If the key is not found currentKey stays unset and the table is emptied, so no
+            // other risk is shown or saved.
             int i = bindingSource.Find("risk_id", _CurrentKye);
             if (i > -1)
             {
@@ -58,6 +58,8 @@ namespace DalbeLix.EnterRiskPage_3
                 control.Dock = DockStyle.Fill;
                 this.enterprisePanel.Controls.Add(control);
             }
+            else
+                this.rADataSet.Risk.Clear();
 
             // A viewType of 0 opens the form read-only in effect, since only OK writes changes.
             if (viewType == 0)

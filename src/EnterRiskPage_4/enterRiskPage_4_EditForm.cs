@@ -24,8 +24,8 @@ namespace DalbeLix.EnterRiskPage_4
             riskTableAdapter.Fill(rADataSet.Risk);
             damage_FrequencyTableAdapter.Connection.ConnectionString = Settings.Default.RAConnectionString;
             damage_FrequencyTableAdapter.Fill(rADataSet.Damage_Frequency);
-            // Find returns -1 when the key is absent. In that case the position is left as it is
-            // and currentKey stays unset.
+            // Find returns -1 when the key is absent. In that case currentKey stays unset and the
+            // table is emptied, so no other risk is shown or saved.
             int rowIndex = bindingSource.Find("risk_id", _CurrentKye);
             if (rowIndex > -1)
             {
@@ -35,6 +35,8 @@ namespace DalbeLix.EnterRiskPage_4
                 enterSelectedUsControl.Dock = DockStyle.Fill;
                 enterprisePanel.Controls.Add(enterSelectedUsControl);
             }
+            else
+                rADataSet.Risk.Clear();
             getDamage();
             // With viewType 0 the dialog is read-only, because the save button is hidden.
             if (viewType == 0)
@@ -77,8 +79,9 @@ namespace DalbeLix.EnterRiskPage_4
                 // The first 11 characters of column_name are dropped, and the rest is used as the
                 // suffix that forms the Risk column names damage_<suffix>_id and
                 // new_damage_<suffix>_id and the control names. The current marker stays
-                // uncoloured (Tag 0) when the risk has no frequency or no damage for this group.
-                if (currentDataView["frequency_id"].ToString() == "" ||
+                // uncoloured (Tag 0) when there is no risk, or it has no frequency or no damage for
+                // this group.
+                if (currentDataView == null || currentDataView["frequency_id"].ToString() == "" ||
                     currentDataView["damage_" + el["column_name"].ToString().Remove(0, 11) + "_id"].ToString() == "")
                 {
                     kp.Tag = 0;
@@ -244,6 +247,8 @@ namespace DalbeLix.EnterRiskPage_4
         private void linkLabel1_Click(object sender, EventArgs e)
         {
             var drv = (DataRowView)bindingSource.Current;
+            if (drv == null)
+                return;
             // Copies the current frequency and damages into the new_ fields through the combos'
             // bindings.
             // The Guid itself, not its text: the combo's values are Guids and Mono matches no text.

@@ -248,7 +248,7 @@ namespace DalbeLix.Tests
         [Fact]
         public void DeleteRemovesAnotherProjectButRefusesTheCurrentOne()
         {
-            Guid first = AddProject("Первый"), second = AddProject("Второй");
+            Guid first = AddProject("Первый"), second = AddProject("Второй"), third = AddProject("Третий");
             SetCurrent(first, "Первый");
             projectMainForm form = ShowProjects();
 
@@ -256,7 +256,7 @@ namespace DalbeLix.Tests
             AnswerMessageBoxes("Yes");
             Click(form, "Удалить");
             Assert.False(File.Exists(DataFile(second)));
-            Assert.Equal(new[] { "Первый" }, List(form).Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "Первый", "Третий" }, List(form).Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.All(new[] { "Открыть", "Переименовать", "Удалить", "Экспорт" }, b => Assert.False(TestUi.Find<Button>(form, b).Enabled));
 
             Select(form, "Первый");
@@ -264,6 +264,19 @@ namespace DalbeLix.Tests
             Click(form, "Удалить");
             Assert.Equal(new[] { "Проекты" }, boxes);
             Assert.True(File.Exists(DataFile(first)));
+
+            // The store refuses the delete (another copy of the program removed the row): the data
+            // file stays.
+            RADataSet data = new RADataSet();
+            ProjectTableAdapter adapter = new ProjectTableAdapter();
+            adapter.Fill(data.Project);
+            data.Project.Select("project_name = 'Третий'")[0].Delete();
+            adapter.Update(data.Project);
+            Select(form, "Третий");
+            boxes = AnswerMessageBoxes("Yes", "OK");
+            Click(form, "Удалить");
+            Assert.Equal(new[] { "Проекты", "Проекты" }, boxes);
+            Assert.True(File.Exists(DataFile(third)));
             Assert.Equal(new[] { "Первый" }, StoredNames());
         }
 

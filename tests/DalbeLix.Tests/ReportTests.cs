@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
@@ -144,6 +145,26 @@ namespace DalbeLix.Tests
                 "2|Ремонт крана||||" + 25000.5m.ToString("N2") + "|-5" },
                 RunReport(main, "План мероприятий"));
             main.Dispose();
+
+            // The list the plan reads keeps the stored ids; a grid bound to it offers no new row
+            // and follows a sort.
+            ProgramActivity activities = new ProgramActivity();
+            activities.LoadActivities(null);
+            RADataSet data = new RADataSet();
+            TestUi.Fill(new ActivityTableAdapter(), data.Activity);
+            Assert.Equal(data.Activity.Select("", "activity_name").Select(r => r["activity_id"]), activities.Cast<Activity>().Select(a => (object)a.Activity_Id));
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView { DataSource = activities };
+                form.Controls.Add(grid);
+                form.Show();
+                Assert.Equal(2, grid.Rows.Count);
+                ListChangedType? changed = null;
+                activities.ListChanged += (s, e) => changed = e.ListChangedType;
+                activities.ApplySort(TypeDescriptor.GetProperties(typeof(Activity))["Activity_Name"], ListSortDirection.Descending);
+                Assert.Equal(ListChangedType.Reset, changed);
+                Assert.Equal("Ремонт крана", grid.Rows[0].Cells[0].Value);
+            }
         }
 
         [Fact]
