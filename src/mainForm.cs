@@ -19,7 +19,7 @@ namespace DalbeLix
             private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem classToolStripMenuItem;
-            private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem settingsToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem enterpriseToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem metricToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem viewToolStripMenuItem;
@@ -47,9 +47,9 @@ namespace DalbeLix
             private System.Windows.Forms.ToolStripMenuItem humanObjectToolStripMenuItem;
             private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
             private System.Windows.Forms.ToolStripMenuItem doMenuItem;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem11;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem12;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem10;
+            private System.Windows.Forms.ToolStripMenuItem entRiskAssessmentToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem humanRiskAssessmentToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem riskObjectToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem enterProcessToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem enterObjectToolStripMenuItem;
             private Crownwood.Magic.Controls.TabControl mainTabControl;
@@ -63,32 +63,32 @@ namespace DalbeLix
             private System.Windows.Forms.BindingSource damageGroup_bindingSource;
             private DalbeLix.Data.RADataSet rADataSet;
             private DalbeLix.Data.RADataSetTableAdapters.group_damageTableAdapter group_damageTableAdapter;
-            private System.Windows.Forms.ToolStripMenuItem scaleEntToolStripMenuItem1;
-            private System.Windows.Forms.ToolStripMenuItem scaleHumanToolStripMenuItem1;
-            private System.Windows.Forms.ToolStripMenuItem qToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem entRiskMetricToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem humanRiskMetricToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem groupDamageToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem scaleEntToolStripMenuItem;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem14;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem15;
+            private System.Windows.Forms.ToolStripMenuItem riskMatrixToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem groupDamageHumanToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem scaleHumanToolStripMenuItem;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem16;
+            private System.Windows.Forms.ToolStripMenuItem riskMatrixHumanToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem openProjectToolStripMenuItem;
             private System.Windows.Forms.ToolStripSeparator toolStripMenuItem6;
-            private System.Windows.Forms.ToolStripMenuItem projectsToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem infoToolStripMenuItem;
             private System.Windows.Forms.ToolStrip toolStrip;
-            private System.Windows.Forms.ToolStripButton toolStripButton1;
+            private System.Windows.Forms.ToolStripButton openProjectToolStripButton;
             private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
             private System.Windows.Forms.ToolStripButton filterPanelToolStripButton;
-            private System.Windows.Forms.ToolStripButton applayFilterToolStripButton;
+            private System.Windows.Forms.ToolStripButton applyFilterToolStripButton;
             private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
             private System.Windows.Forms.ToolStripButton infoToolStripButton;
-            private System.Windows.Forms.ToolStripMenuItem filterToolStripMenuItem1;
+            private System.Windows.Forms.ToolStripMenuItem filterToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem showfilterToolStripMenuItem;
-            private System.Windows.Forms.ToolStripMenuItem applayFilterToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem applyFilterToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem arragmentLevelInfluenceToolStripMenuItem;
             private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem9;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem18;
-            private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem19;
+            private System.Windows.Forms.ToolStripMenuItem riskReestrToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem programActivityToolStripMenuItem;
+            private System.Windows.Forms.ToolStripMenuItem impactToolStripMenuItem;
 
             static SplashScreen splash;
 
@@ -119,14 +119,14 @@ namespace DalbeLix
                 this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripSeparator();
                 this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.doMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
+                this.entRiskAssessmentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.humanRiskAssessmentToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.classToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.entRiskToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
                 this.enterArrangementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.dangerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
+                this.riskObjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.enterProcessToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.enterObjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.humanRiskToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -134,28 +134,28 @@ namespace DalbeLix
                 this.humanObjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripSeparator();
                 this.humanArragementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.enterpriseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.metricToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.frequencyDamageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.qToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.groupDamageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.scaleEntToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem14 = new System.Windows.Forms.ToolStripMenuItem();
+                this.riskMatrixToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.arragmentLevelInfluenceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.scaleEntToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-                this.scaleHumanToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem15 = new System.Windows.Forms.ToolStripMenuItem();
+                this.entRiskMetricToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.humanRiskMetricToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.groupDamageHumanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.scaleHumanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem16 = new System.Windows.Forms.ToolStripMenuItem();
-                this.filterToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+                this.riskMatrixHumanToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.filterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.showfilterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.applayFilterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.applyFilterToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem18 = new System.Windows.Forms.ToolStripMenuItem();
-                this.toolStripMenuItem19 = new System.Windows.Forms.ToolStripMenuItem();
+                this.riskReestrToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.programActivityToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.impactToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-                this.projectsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+                this.infoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.styleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.office2007blueToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
                 this.office2007SilverToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -178,10 +178,10 @@ namespace DalbeLix
                 this.kryptonLinkLabel1 = new ComponentFactory.Krypton.Toolkit.KryptonLinkLabel();
                 this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
                 this.toolStrip = new System.Windows.Forms.ToolStrip();
-                this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+                this.openProjectToolStripButton = new System.Windows.Forms.ToolStripButton();
                 this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
                 this.filterPanelToolStripButton = new System.Windows.Forms.ToolStripButton();
-                this.applayFilterToolStripButton = new System.Windows.Forms.ToolStripButton();
+                this.applyFilterToolStripButton = new System.Windows.Forms.ToolStripButton();
                 this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
                 this.infoToolStripButton = new System.Windows.Forms.ToolStripButton();
                 this.damageGroup_bindingSource = new System.Windows.Forms.BindingSource(this.components);
@@ -204,8 +204,8 @@ namespace DalbeLix
                 this.fileToolStripMenuItem,
                 this.doMenuItem,
                 this.classToolStripMenuItem,
-                this.ToolStripMenuItem,
-                this.filterToolStripMenuItem1,
+                this.settingsToolStripMenuItem,
+                this.filterToolStripMenuItem,
                 this.reportsToolStripMenuItem,
                 this.viewToolStripMenuItem,
                 this.helpToolStripMenuItem});
@@ -249,33 +249,33 @@ namespace DalbeLix
                 // doMenuItem
                 // 
                 this.doMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.toolStripMenuItem11,
-                this.toolStripMenuItem12});
+                this.entRiskAssessmentToolStripMenuItem,
+                this.humanRiskAssessmentToolStripMenuItem});
                 this.doMenuItem.Name = "doMenuItem";
                 this.doMenuItem.Size = new System.Drawing.Size(69, 20);
                 this.doMenuItem.Text = "&Действия";
                 this.doMenuItem.Visible = false;
                 // 
-                // toolStripMenuItem11
+                // entRiskAssessmentToolStripMenuItem
                 // 
-                this.toolStripMenuItem11.Name = "toolStripMenuItem11";
-                this.toolStripMenuItem11.Size = new System.Drawing.Size(280, 22);
-                this.toolStripMenuItem11.Text = "Оценивание производственных рисков";
-                this.toolStripMenuItem11.Click += new System.EventHandler(this.toolStripMenuItem11_Click);
+                this.entRiskAssessmentToolStripMenuItem.Name = "entRiskAssessmentToolStripMenuItem";
+                this.entRiskAssessmentToolStripMenuItem.Size = new System.Drawing.Size(280, 22);
+                this.entRiskAssessmentToolStripMenuItem.Text = "Оценивание производственных рисков";
+                this.entRiskAssessmentToolStripMenuItem.Click += new System.EventHandler(this.entRiskAssessmentToolStripMenuItem_Click);
                 // 
-                // toolStripMenuItem12
+                // humanRiskAssessmentToolStripMenuItem
                 // 
-                this.toolStripMenuItem12.Enabled = false;
-                this.toolStripMenuItem12.Name = "toolStripMenuItem12";
-                this.toolStripMenuItem12.Size = new System.Drawing.Size(280, 22);
-                this.toolStripMenuItem12.Text = "Оценивание профессиональных рисков";
+                this.humanRiskAssessmentToolStripMenuItem.Enabled = false;
+                this.humanRiskAssessmentToolStripMenuItem.Name = "humanRiskAssessmentToolStripMenuItem";
+                this.humanRiskAssessmentToolStripMenuItem.Size = new System.Drawing.Size(280, 22);
+                this.humanRiskAssessmentToolStripMenuItem.Text = "Оценивание профессиональных рисков";
                 // 
                 // classToolStripMenuItem
                 // 
                 this.classToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.entRiskToolStripMenuItem,
                 this.dangerToolStripMenuItem,
-                this.toolStripMenuItem10,
+                this.riskObjectToolStripMenuItem,
                 this.enterProcessToolStripMenuItem,
                 this.enterObjectToolStripMenuItem,
                 this.humanRiskToolStripMenuItem});
@@ -316,12 +316,12 @@ namespace DalbeLix
                 this.dangerToolStripMenuItem.Text = "Опасности";
                 this.dangerToolStripMenuItem.Click += new System.EventHandler(this.dangerToolStripMenuItem_Click);
                 // 
-                // toolStripMenuItem10
+                // riskObjectToolStripMenuItem
                 // 
-                this.toolStripMenuItem10.Name = "toolStripMenuItem10";
-                this.toolStripMenuItem10.Size = new System.Drawing.Size(243, 22);
-                this.toolStripMenuItem10.Text = "Объект риска";
-                this.toolStripMenuItem10.Visible = false;
+                this.riskObjectToolStripMenuItem.Name = "riskObjectToolStripMenuItem";
+                this.riskObjectToolStripMenuItem.Size = new System.Drawing.Size(243, 22);
+                this.riskObjectToolStripMenuItem.Text = "Объект риска";
+                this.riskObjectToolStripMenuItem.Visible = false;
                 // 
                 // enterProcessToolStripMenuItem
                 // 
@@ -377,14 +377,14 @@ namespace DalbeLix
                 this.humanArragementToolStripMenuItem.Text = "Типовые мероприятия";
                 this.humanArragementToolStripMenuItem.Click += new System.EventHandler(this.humanArragementToolStripMenuItem_Click);
                 // 
-                // ToolStripMenuItem
+                // settingsToolStripMenuItem
                 // 
-                this.ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.settingsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.enterpriseToolStripMenuItem,
                 this.metricToolStripMenuItem});
-                this.ToolStripMenuItem.Name = "ToolStripMenuItem";
-                this.ToolStripMenuItem.Size = new System.Drawing.Size(74, 20);
-                this.ToolStripMenuItem.Text = "&Настройка";
+                this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
+                this.settingsToolStripMenuItem.Size = new System.Drawing.Size(74, 20);
+                this.settingsToolStripMenuItem.Text = "&Настройка";
                 // 
                 // enterpriseToolStripMenuItem
                 // 
@@ -397,12 +397,12 @@ namespace DalbeLix
                 // 
                 this.metricToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.frequencyDamageToolStripMenuItem,
-                this.qToolStripMenuItem,
+                this.groupDamageToolStripMenuItem,
                 this.scaleEntToolStripMenuItem,
-                this.toolStripMenuItem14,
+                this.riskMatrixToolStripMenuItem,
                 this.arragmentLevelInfluenceToolStripMenuItem,
-                this.scaleEntToolStripMenuItem1,
-                this.scaleHumanToolStripMenuItem1});
+                this.entRiskMetricToolStripMenuItem,
+                this.humanRiskMetricToolStripMenuItem});
                 this.metricToolStripMenuItem.Name = "metricToolStripMenuItem";
                 this.metricToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
                 this.metricToolStripMenuItem.Text = "&Шкалы измерений";
@@ -414,12 +414,12 @@ namespace DalbeLix
                 this.frequencyDamageToolStripMenuItem.Text = "&Частота реализации опасности";
                 this.frequencyDamageToolStripMenuItem.Click += new System.EventHandler(this.frequencyDamageToolStripMenuItem_Click);
                 // 
-                // qToolStripMenuItem
+                // groupDamageToolStripMenuItem
                 // 
-                this.qToolStripMenuItem.Name = "qToolStripMenuItem";
-                this.qToolStripMenuItem.Size = new System.Drawing.Size(257, 22);
-                this.qToolStripMenuItem.Text = "&Виды ущерба";
-                this.qToolStripMenuItem.Click += new System.EventHandler(this.qToolStripMenuItem_Click);
+                this.groupDamageToolStripMenuItem.Name = "groupDamageToolStripMenuItem";
+                this.groupDamageToolStripMenuItem.Size = new System.Drawing.Size(257, 22);
+                this.groupDamageToolStripMenuItem.Text = "&Виды ущерба";
+                this.groupDamageToolStripMenuItem.Click += new System.EventHandler(this.groupDamageToolStripMenuItem_Click);
                 // 
                 // scaleEntToolStripMenuItem
                 // 
@@ -427,12 +427,12 @@ namespace DalbeLix
                 this.scaleEntToolStripMenuItem.Size = new System.Drawing.Size(257, 22);
                 this.scaleEntToolStripMenuItem.Text = "&Шкалы ущерба";
                 // 
-                // toolStripMenuItem14
+                // riskMatrixToolStripMenuItem
                 // 
-                this.toolStripMenuItem14.Name = "toolStripMenuItem14";
-                this.toolStripMenuItem14.Size = new System.Drawing.Size(257, 22);
-                this.toolStripMenuItem14.Text = "&Матрица риска";
-                this.toolStripMenuItem14.Click += new System.EventHandler(this.toolStripMenuItem14_Click);
+                this.riskMatrixToolStripMenuItem.Name = "riskMatrixToolStripMenuItem";
+                this.riskMatrixToolStripMenuItem.Size = new System.Drawing.Size(257, 22);
+                this.riskMatrixToolStripMenuItem.Text = "&Матрица риска";
+                this.riskMatrixToolStripMenuItem.Click += new System.EventHandler(this.riskMatrixToolStripMenuItem_Click);
                 // 
                 // arragmentLevelInfluenceToolStripMenuItem
                 // 
@@ -441,30 +441,30 @@ namespace DalbeLix
                 this.arragmentLevelInfluenceToolStripMenuItem.Text = "&Степень воздействия мероприятия";
                 this.arragmentLevelInfluenceToolStripMenuItem.Click += new System.EventHandler(this.arragmentLevelInfluenceToolStripMenuItem_Click);
                 // 
-                // scaleEntToolStripMenuItem1
+                // entRiskMetricToolStripMenuItem
                 // 
-                this.scaleEntToolStripMenuItem1.Name = "scaleEntToolStripMenuItem1";
-                this.scaleEntToolStripMenuItem1.Size = new System.Drawing.Size(257, 22);
-                this.scaleEntToolStripMenuItem1.Text = "Произвоственные риски";
-                this.scaleEntToolStripMenuItem1.Visible = false;
+                this.entRiskMetricToolStripMenuItem.Name = "entRiskMetricToolStripMenuItem";
+                this.entRiskMetricToolStripMenuItem.Size = new System.Drawing.Size(257, 22);
+                this.entRiskMetricToolStripMenuItem.Text = "Произвоственные риски";
+                this.entRiskMetricToolStripMenuItem.Visible = false;
                 // 
-                // scaleHumanToolStripMenuItem1
+                // humanRiskMetricToolStripMenuItem
                 // 
-                this.scaleHumanToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.toolStripMenuItem15,
+                this.humanRiskMetricToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.groupDamageHumanToolStripMenuItem,
                 this.scaleHumanToolStripMenuItem,
-                this.toolStripMenuItem16});
-                this.scaleHumanToolStripMenuItem1.Name = "scaleHumanToolStripMenuItem1";
-                this.scaleHumanToolStripMenuItem1.Size = new System.Drawing.Size(257, 22);
-                this.scaleHumanToolStripMenuItem1.Text = "Профессиональные риски";
-                this.scaleHumanToolStripMenuItem1.Visible = false;
+                this.riskMatrixHumanToolStripMenuItem});
+                this.humanRiskMetricToolStripMenuItem.Name = "humanRiskMetricToolStripMenuItem";
+                this.humanRiskMetricToolStripMenuItem.Size = new System.Drawing.Size(257, 22);
+                this.humanRiskMetricToolStripMenuItem.Text = "Профессиональные риски";
+                this.humanRiskMetricToolStripMenuItem.Visible = false;
                 // 
-                // toolStripMenuItem15
+                // groupDamageHumanToolStripMenuItem
                 // 
-                this.toolStripMenuItem15.Name = "toolStripMenuItem15";
-                this.toolStripMenuItem15.Size = new System.Drawing.Size(171, 22);
-                this.toolStripMenuItem15.Text = "Виды ущерба";
-                this.toolStripMenuItem15.Click += new System.EventHandler(this.toolStripMenuItem15_Click);
+                this.groupDamageHumanToolStripMenuItem.Name = "groupDamageHumanToolStripMenuItem";
+                this.groupDamageHumanToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+                this.groupDamageHumanToolStripMenuItem.Text = "Виды ущерба";
+                this.groupDamageHumanToolStripMenuItem.Click += new System.EventHandler(this.groupDamageHumanToolStripMenuItem_Click);
                 // 
                 // scaleHumanToolStripMenuItem
                 // 
@@ -472,21 +472,21 @@ namespace DalbeLix
                 this.scaleHumanToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
                 this.scaleHumanToolStripMenuItem.Text = "Шкалы";
                 // 
-                // toolStripMenuItem16
+                // riskMatrixHumanToolStripMenuItem
                 // 
-                this.toolStripMenuItem16.Name = "toolStripMenuItem16";
-                this.toolStripMenuItem16.Size = new System.Drawing.Size(171, 22);
-                this.toolStripMenuItem16.Text = "Значимость риска";
-                this.toolStripMenuItem16.Click += new System.EventHandler(this.toolStripMenuItem16_Click);
+                this.riskMatrixHumanToolStripMenuItem.Name = "riskMatrixHumanToolStripMenuItem";
+                this.riskMatrixHumanToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+                this.riskMatrixHumanToolStripMenuItem.Text = "Значимость риска";
+                this.riskMatrixHumanToolStripMenuItem.Click += new System.EventHandler(this.riskMatrixHumanToolStripMenuItem_Click);
                 // 
-                // filterToolStripMenuItem1
+                // filterToolStripMenuItem
                 // 
-                this.filterToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                this.filterToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.showfilterToolStripMenuItem,
-                this.applayFilterToolStripMenuItem});
-                this.filterToolStripMenuItem1.Name = "filterToolStripMenuItem1";
-                this.filterToolStripMenuItem1.Size = new System.Drawing.Size(59, 20);
-                this.filterToolStripMenuItem1.Text = "&Фильтр";
+                this.applyFilterToolStripMenuItem});
+                this.filterToolStripMenuItem.Name = "filterToolStripMenuItem";
+                this.filterToolStripMenuItem.Size = new System.Drawing.Size(59, 20);
+                this.filterToolStripMenuItem.Text = "&Фильтр";
                 // 
                 // showfilterToolStripMenuItem
                 // 
@@ -497,61 +497,61 @@ namespace DalbeLix
                 this.showfilterToolStripMenuItem.Text = "&showFilter";
                 this.showfilterToolStripMenuItem.Click += new System.EventHandler(this.showfilterToolStripMenuItem_Click);
                 // 
-                // applayFilterToolStripMenuItem
+                // applyFilterToolStripMenuItem
                 // 
-                this.applayFilterToolStripMenuItem.Image = global::DalbeLix.Properties.Resources.Filter2HS;
-                this.applayFilterToolStripMenuItem.Name = "applayFilterToolStripMenuItem";
-                this.applayFilterToolStripMenuItem.Size = new System.Drawing.Size(174, 22);
-                this.applayFilterToolStripMenuItem.Text = "&Применить фильтр";
-                this.applayFilterToolStripMenuItem.Click += new System.EventHandler(this.applayFilterToolStripMenuItem_Click);
+                this.applyFilterToolStripMenuItem.Image = global::DalbeLix.Properties.Resources.Filter2HS;
+                this.applyFilterToolStripMenuItem.Name = "applyFilterToolStripMenuItem";
+                this.applyFilterToolStripMenuItem.Size = new System.Drawing.Size(174, 22);
+                this.applyFilterToolStripMenuItem.Text = "&Применить фильтр";
+                this.applyFilterToolStripMenuItem.Click += new System.EventHandler(this.applyFilterToolStripMenuItem_Click);
                 // 
                 // reportsToolStripMenuItem
                 // 
                 this.reportsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.toolStripMenuItem9,
-                this.toolStripMenuItem18,
-                this.toolStripMenuItem19});
+                this.riskReestrToolStripMenuItem,
+                this.programActivityToolStripMenuItem,
+                this.impactToolStripMenuItem});
                 this.reportsToolStripMenuItem.Name = "reportsToolStripMenuItem";
                 this.reportsToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
                 this.reportsToolStripMenuItem.Text = "&Отчеты";
                 // 
-                // toolStripMenuItem9
+                // riskReestrToolStripMenuItem
                 // 
-                this.toolStripMenuItem9.Name = "toolStripMenuItem9";
-                this.toolStripMenuItem9.Size = new System.Drawing.Size(183, 22);
-                this.toolStripMenuItem9.Text = "&Реестр рисков";
-                this.toolStripMenuItem9.Click += new System.EventHandler(this.toolStripMenuItem9_Click);
+                this.riskReestrToolStripMenuItem.Name = "riskReestrToolStripMenuItem";
+                this.riskReestrToolStripMenuItem.Size = new System.Drawing.Size(183, 22);
+                this.riskReestrToolStripMenuItem.Text = "&Реестр рисков";
+                this.riskReestrToolStripMenuItem.Click += new System.EventHandler(this.riskReestrToolStripMenuItem_Click);
                 // 
-                // toolStripMenuItem18
+                // programActivityToolStripMenuItem
                 // 
-                this.toolStripMenuItem18.Name = "toolStripMenuItem18";
-                this.toolStripMenuItem18.Size = new System.Drawing.Size(183, 22);
-                this.toolStripMenuItem18.Text = "&План мероприятий";
-                this.toolStripMenuItem18.Click += new System.EventHandler(this.toolStripMenuItem18_Click);
+                this.programActivityToolStripMenuItem.Name = "programActivityToolStripMenuItem";
+                this.programActivityToolStripMenuItem.Size = new System.Drawing.Size(183, 22);
+                this.programActivityToolStripMenuItem.Text = "&План мероприятий";
+                this.programActivityToolStripMenuItem.Click += new System.EventHandler(this.programActivityToolStripMenuItem_Click);
                 // 
-                // toolStripMenuItem19
+                // impactToolStripMenuItem
                 // 
-                this.toolStripMenuItem19.Name = "toolStripMenuItem19";
-                this.toolStripMenuItem19.Size = new System.Drawing.Size(183, 22);
-                this.toolStripMenuItem19.Text = "&Оценка воздействия";
-                this.toolStripMenuItem19.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
+                this.impactToolStripMenuItem.Name = "impactToolStripMenuItem";
+                this.impactToolStripMenuItem.Size = new System.Drawing.Size(183, 22);
+                this.impactToolStripMenuItem.Text = "&Оценка воздействия";
+                this.impactToolStripMenuItem.Click += new System.EventHandler(this.impactToolStripMenuItem_Click);
                 // 
                 // viewToolStripMenuItem
                 // 
                 this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.projectsToolStripMenuItem,
+                this.infoToolStripMenuItem,
                 this.styleToolStripMenuItem});
                 this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
                 this.viewToolStripMenuItem.Size = new System.Drawing.Size(38, 20);
                 this.viewToolStripMenuItem.Text = "&Вид";
                 // 
-                // projectsToolStripMenuItem
+                // infoToolStripMenuItem
                 // 
-                this.projectsToolStripMenuItem.Image = global::DalbeLix.Properties.Resources.Information;
-                this.projectsToolStripMenuItem.Name = "projectsToolStripMenuItem";
-                this.projectsToolStripMenuItem.Size = new System.Drawing.Size(143, 22);
-                this.projectsToolStripMenuItem.Text = "&Информация";
-                this.projectsToolStripMenuItem.Click += new System.EventHandler(this.projectsToolStripMenuItem_Click);
+                this.infoToolStripMenuItem.Image = global::DalbeLix.Properties.Resources.Information;
+                this.infoToolStripMenuItem.Name = "infoToolStripMenuItem";
+                this.infoToolStripMenuItem.Size = new System.Drawing.Size(143, 22);
+                this.infoToolStripMenuItem.Text = "&Информация";
+                this.infoToolStripMenuItem.Click += new System.EventHandler(this.infoToolStripMenuItem_Click);
                 // 
                 // styleToolStripMenuItem
                 // 
@@ -746,7 +746,7 @@ namespace DalbeLix
                 this.kryptonLinkLabel1.Values.ExtraText = "";
                 this.kryptonLinkLabel1.Values.Image = null;
                 this.kryptonLinkLabel1.Values.Text = "Оценивание производственных рисков";
-                this.kryptonLinkLabel1.Click += new System.EventHandler(this.toolStripMenuItem11_Click);
+                this.kryptonLinkLabel1.Click += new System.EventHandler(this.entRiskAssessmentToolStripMenuItem_Click);
                 // 
                 // toolStripMenuItem13
                 // 
@@ -758,10 +758,10 @@ namespace DalbeLix
                 // 
                 this.toolStrip.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
                 this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                this.toolStripButton1,
+                this.openProjectToolStripButton,
                 this.toolStripSeparator1,
                 this.filterPanelToolStripButton,
-                this.applayFilterToolStripButton,
+                this.applyFilterToolStripButton,
                 this.toolStripSeparator2,
                 this.infoToolStripButton});
                 this.toolStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
@@ -771,15 +771,15 @@ namespace DalbeLix
                 this.toolStrip.TabIndex = 1;
                 this.toolStrip.Text = "Инструменты";
                 // 
-                // toolStripButton1
+                // openProjectToolStripButton
                 // 
-                this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-                this.toolStripButton1.Image = global::DalbeLix.Properties.Resources.OpenProject;
-                this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Black;
-                this.toolStripButton1.Name = "toolStripButton1";
-                this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
-                this.toolStripButton1.Text = "Открыть окно управления проектами";
-                this.toolStripButton1.Click += new System.EventHandler(this.openProjectToolStripMenuItem_Click);
+                this.openProjectToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+                this.openProjectToolStripButton.Image = global::DalbeLix.Properties.Resources.OpenProject;
+                this.openProjectToolStripButton.ImageTransparentColor = System.Drawing.Color.Black;
+                this.openProjectToolStripButton.Name = "openProjectToolStripButton";
+                this.openProjectToolStripButton.Size = new System.Drawing.Size(23, 22);
+                this.openProjectToolStripButton.Text = "Открыть окно управления проектами";
+                this.openProjectToolStripButton.Click += new System.EventHandler(this.openProjectToolStripMenuItem_Click);
                 // 
                 // toolStripSeparator1
                 // 
@@ -796,15 +796,15 @@ namespace DalbeLix
                 this.filterPanelToolStripButton.Text = "Показать панель с фильтром";
                 this.filterPanelToolStripButton.Click += new System.EventHandler(this.showfilterToolStripMenuItem_Click);
                 // 
-                // applayFilterToolStripButton
+                // applyFilterToolStripButton
                 // 
-                this.applayFilterToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-                this.applayFilterToolStripButton.Image = global::DalbeLix.Properties.Resources.Filter2HS;
-                this.applayFilterToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-                this.applayFilterToolStripButton.Name = "applayFilterToolStripButton";
-                this.applayFilterToolStripButton.Size = new System.Drawing.Size(23, 22);
-                this.applayFilterToolStripButton.Text = "Применить фильтр";
-                this.applayFilterToolStripButton.Click += new System.EventHandler(this.applayFilterToolStripMenuItem_Click);
+                this.applyFilterToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+                this.applyFilterToolStripButton.Image = global::DalbeLix.Properties.Resources.Filter2HS;
+                this.applyFilterToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+                this.applyFilterToolStripButton.Name = "applyFilterToolStripButton";
+                this.applyFilterToolStripButton.Size = new System.Drawing.Size(23, 22);
+                this.applyFilterToolStripButton.Text = "Применить фильтр";
+                this.applyFilterToolStripButton.Click += new System.EventHandler(this.applyFilterToolStripMenuItem_Click);
                 // 
                 // toolStripSeparator2
                 // 
@@ -819,7 +819,7 @@ namespace DalbeLix
                 this.infoToolStripButton.Name = "infoToolStripButton";
                 this.infoToolStripButton.Size = new System.Drawing.Size(23, 22);
                 this.infoToolStripButton.Text = "Показать панель с информацией";
-                this.infoToolStripButton.Click += new System.EventHandler(this.projectsToolStripMenuItem_Click);
+                this.infoToolStripButton.Click += new System.EventHandler(this.infoToolStripMenuItem_Click);
                 // 
                 // damageGroup_bindingSource
                 // 
@@ -975,7 +975,7 @@ namespace DalbeLix
             {
                 if (c.Control is helpUserControl)
                 {
-                    projectsToolStripMenuItem.Checked = true;
+                    infoToolStripMenuItem.Checked = true;
                     infoToolStripButton.Checked = true;
                     
                 }
@@ -1005,7 +1005,7 @@ namespace DalbeLix
                 if (!DalbeLix.Properties.Settings.Default.showProjectListPanel)
                 {
                     DalbeLix.Properties.Settings.Default.showProjectListPanel = true;
-                    projectsToolStripMenuItem.Text = "Показать проекты";
+                    infoToolStripMenuItem.Text = "Показать проекты";
                 }
             }
             /// <summary>
@@ -1016,7 +1016,7 @@ namespace DalbeLix
             {
                 if (c.Control is helpUserControl)
                 { 
-                    projectsToolStripMenuItem.Checked = false;
+                    infoToolStripMenuItem.Checked = false;
                     infoToolStripButton.Checked = false;
                 }
                 if (c.Control is filterUserControl)
@@ -1346,14 +1346,14 @@ namespace DalbeLix
             /// every item under the actions menu before marking this one, so at most one action
             /// appears selected.
             /// </summary>
-            private void toolStripMenuItem11_Click( object sender, EventArgs e )
+            private void entRiskAssessmentToolStripMenuItem_Click( object sender, EventArgs e )
             {
-                if ( toolStripMenuItem11.Checked )
+                if ( entRiskAssessmentToolStripMenuItem.Checked )
                     return;
                 foreach ( ToolStripMenuItem tsmi in doMenuItem.DropDownItems)
                     tsmi.Checked = false;
                     
-                toolStripMenuItem11.Checked = true;
+                entRiskAssessmentToolStripMenuItem.Checked = true;
                 showEnterRiskTabs();
             }
             /// <summary>
@@ -1438,7 +1438,7 @@ namespace DalbeLix
         /// The menu is rebuilt after the dialog closes so added or disabled damage groups of type 0
         /// appear at once.
         /// </summary>
-        private void qToolStripMenuItem_Click(object sender, EventArgs e)
+        private void groupDamageToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DalbeLix.Metrics.groupDamageForm gdForm = new DalbeLix.Metrics.groupDamageForm(0);
             gdForm.ShowDialog();
@@ -1446,13 +1446,13 @@ namespace DalbeLix
 
         }
 
-        private void toolStripMenuItem14_Click(object sender, EventArgs e)
+        private void riskMatrixToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DalbeLix.Metrics.riskLevelForm rlForm = new DalbeLix.Metrics.riskLevelForm(0);
             rlForm.ShowDialog();
         }
 
-        private void toolStripMenuItem16_Click(object sender, EventArgs e)
+        private void riskMatrixHumanToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DalbeLix.Metrics.riskLevelForm rlForm = new DalbeLix.Metrics.riskLevelForm(1);
             rlForm.ShowDialog();
@@ -1460,9 +1460,9 @@ namespace DalbeLix
         }
 
         /// <summary>
-        /// Same as qToolStripMenuItem_Click for type 1 groups and the occupational scale menu.
+        /// Same as groupDamageToolStripMenuItem_Click for type 1 groups and the occupational scale menu.
         /// </summary>
-        private void toolStripMenuItem15_Click(object sender, EventArgs e)
+        private void groupDamageHumanToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DalbeLix.Metrics.groupDamageForm gdForm = new DalbeLix.Metrics.groupDamageForm(1);
             gdForm.ShowDialog();
@@ -1472,7 +1472,7 @@ namespace DalbeLix
         /// Toggles the information panel according to its current visibility; the check marks
         /// follow through the docking manager events.
         /// </summary>
-        private void projectsToolStripMenuItem_Click(object sender, EventArgs e)
+        private void infoToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1560,12 +1560,12 @@ namespace DalbeLix
             }
         }
 
-        private void applayFilterToolStripMenuItem_Click(object sender, EventArgs e)
+        private void applyFilterToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                applayFilter();
+                applyFilter();
                 
             }
             catch (Exception eRun)
@@ -1584,11 +1584,11 @@ namespace DalbeLix
         /// Listeners are notified after the flag changes, so they read the new value from
         /// _filterEnable.
         /// </summary>
-        private void applayFilter()
+        private void applyFilter()
         {
             _filterEnable = !_filterEnable;
-            applayFilterToolStripMenuItem.Checked = _filterEnable;
-            applayFilterToolStripButton.Checked = _filterEnable;
+            applyFilterToolStripMenuItem.Checked = _filterEnable;
+            applyFilterToolStripButton.Checked = _filterEnable;
             EventArgs myE = new EventArgs();
             myEvents.OnChangeFilterParameters(this, myE);
             
@@ -1627,7 +1627,7 @@ namespace DalbeLix
         /// Same error handling as the register report: a message with the stack trace, and the
         /// cursor reset in finally.
         /// </summary>
-        private void toolStripMenuItem19_Click(object sender, EventArgs e)
+        private void impactToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1650,7 +1650,7 @@ namespace DalbeLix
         /// <summary>
         /// Same error handling as the other report commands.
         /// </summary>
-        private void toolStripMenuItem18_Click(object sender, EventArgs e)
+        private void programActivityToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1675,7 +1675,7 @@ namespace DalbeLix
         /// Report errors are shown with the stack trace instead of being propagated, and the cursor
         /// is always restored.
         /// </summary>
-        private void toolStripMenuItem9_Click(object sender, EventArgs e)
+        private void riskReestrToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {

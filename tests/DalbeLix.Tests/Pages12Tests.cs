@@ -159,7 +159,7 @@ namespace DalbeLix.Tests
             Assert.Equal(shop.ToString(), main.idSelectedEnterprise);
             Assert.Equal(new[] { "Котёл", "Пресс" }, Shown(page));
 
-            ToolStripItem apply = ((ToolStrip)main.Controls.Find("toolStrip", true)[0]).Items["applayFilterToolStripButton"];
+            ToolStripItem apply = ((ToolStrip)main.Controls.Find("toolStrip", true)[0]).Items["applyFilterToolStripButton"];
             apply.PerformClick();
             Assert.Equal(new[] { "Пресс" }, Shown(page));
             apply.PerformClick();
