@@ -134,7 +134,7 @@ namespace DalbeLix
                 return;
             }
             this.enterpriseTableAdapter.Update(this.rADataSet.Enterprise);
-            myEvents.OnRefresheEnterpriseListEventHandler(this, new EventArgs());
+            myEvents.OnRefreshEnterpriseList(this, new EventArgs());
             this.DialogResult = DialogResult.OK;
         }
     }

@@ -29,7 +29,7 @@ namespace DalbeLix
             this.treeView.AfterSelect += new TreeViewEventHandler(treeView_AfterSelect);
             this.Controls.Add(this.treeView);
             this.Controls.Add(label);
-            myEvents.RefresheEnterpriseListEventHandler += new EventHandler(refreshTree);
+            myEvents.RefreshEnterpriseList += new EventHandler(refreshTree);
             myEvents.ChangeSelectedProject += new EventHandler(refreshTree);
         }
 
@@ -37,7 +37,7 @@ namespace DalbeLix
         {
             if (disposing)
             {
-                myEvents.RefresheEnterpriseListEventHandler -= new EventHandler(refreshTree);
+                myEvents.RefreshEnterpriseList -= new EventHandler(refreshTree);
                 myEvents.ChangeSelectedProject -= new EventHandler(refreshTree);
             }
             base.Dispose(disposing);

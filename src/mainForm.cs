@@ -876,8 +876,7 @@ namespace DalbeLix
                 set
                 {
                     _idSelectedEnterprise = value;
-                    EventArgs myE = new EventArgs();
-                    myEvents.OnChangeSelectedEnterprise(this, myE);
+                    myEvents.OnChangeSelectedEnterprise(this, new EventArgs());
                 }
             }
 
@@ -893,7 +892,7 @@ namespace DalbeLix
                 _filterEnable = false;
                 
                 //подписка на события
-                myEvents.ChangingSelectedEnterprise += new myEvents.ChangingSelectedEnterpriseEventHandler(Change_ISelectedEnterprise);
+                myEvents.ChangingSelectedEnterprise += new myEvents.ChangingSelectedEnterpriseEventHandler(myEvents_ChangingSelectedEnterprise);
                 loadViewState();
                 // Location and size are restored only for a Normal window. A maximized window
                 // keeps the default bounds and only takes the saved state, matching what
@@ -908,7 +907,7 @@ namespace DalbeLix
                 // The toolbar is the outer control and the tab control the inner one, so docked
                 // panels sit below the menu and toolbar and around the working area rather than
                 // over them.
-                _manager = new DockingManager((ContainerControl)this, Crownwood.Magic.Common.VisualStyle.IDE);
+                _manager = new DockingManager(this, Crownwood.Magic.Common.VisualStyle.IDE);
                 _manager.OuterControl = toolStrip;
                 _manager.InnerControl = mainTabControl;
                 _manager.ContentHidden += new DockingManager.ContentHandler(_manager_ContentHidden);
@@ -985,8 +984,7 @@ namespace DalbeLix
                     showfilterToolStripMenuItem.Text = "Скрыть &фильтр";
                     filterPanelToolStripButton.Checked = true;
 
-                    EventArgs myE = new EventArgs();
-                    myEvents.OnChangeFilterParameters(this, myE);
+                    myEvents.OnChangeFilterParameters(this, new EventArgs());
 
                 }
             }
@@ -1024,8 +1022,7 @@ namespace DalbeLix
                     showfilterToolStripMenuItem.Checked = false;
                     showfilterToolStripMenuItem.Text = "Показать &фильтр";
                     filterPanelToolStripButton.Checked = false;
-                    EventArgs myE = new EventArgs();
-                    myEvents.OnChangeFilterParameters(this, myE);
+                    myEvents.OnChangeFilterParameters(this, new EventArgs());
                 }
             }
             /// <summary>
@@ -1079,7 +1076,7 @@ namespace DalbeLix
             /// Takes the id from the broadcast event; setting the property raises the change event
             /// again through myEvents.
             /// </summary>
-            private void Change_ISelectedEnterprise(object sender, myEvents.SelectedIdEventArgs ev)
+            private void myEvents_ChangingSelectedEnterprise(object sender, myEvents.SelectedIdEventArgs ev)
             {
                 this.idSelectedEnterprise = ev.newID;
             }
@@ -1262,13 +1259,13 @@ namespace DalbeLix
             private void showDamageScale(object sender, EventArgs e)
             {
                 string fullTag;
-                string tag;
-                string name;
+                string text;
+                string value;
                 ToolStripMenuItem item = (ToolStripMenuItem)sender;
                 fullTag = item.Tag.ToString();
-                tag = fullTag.Substring(0, fullTag.IndexOf('|'));
-                name = fullTag.Substring(fullTag.IndexOf('|') + 1);
-                DalbeLix.Metrics.Damage.damageForm dForm = new DalbeLix.Metrics.Damage.damageForm(tag, name);
+                text = fullTag.Substring(0, fullTag.IndexOf('|'));
+                value = fullTag.Substring(fullTag.IndexOf('|') + 1);
+                DalbeLix.Metrics.Damage.damageForm dForm = new DalbeLix.Metrics.Damage.damageForm(text, value);
                 dForm.ShowDialog();
             }
             /// <summary>
@@ -1281,13 +1278,13 @@ namespace DalbeLix
             private void showDangerForm(object sender)
             {
                 string fullTag;
-                string tag;
-                string name;
+                string text;
+                string value;
                 ToolStripMenuItem item = (ToolStripMenuItem)sender;
                 fullTag = item.Tag.ToString();
-                tag = fullTag.Substring(0, fullTag.IndexOf('|'));
-                name = fullTag.Substring(fullTag.IndexOf('|') + 1);
-                DalbeLix.classTools.dangerForm dForm = new DalbeLix.classTools.dangerForm(tag, name);
+                text = fullTag.Substring(0, fullTag.IndexOf('|'));
+                value = fullTag.Substring(fullTag.IndexOf('|') + 1);
+                DalbeLix.classTools.dangerForm dForm = new DalbeLix.classTools.dangerForm(text, value);
                 dForm.ShowDialog();
             }
             /// <summary>
@@ -1297,13 +1294,13 @@ namespace DalbeLix
             private void showArrangementForm(object sender)
             {
                 string fullTag;
-                string tag;
-                string name;
+                string text;
+                string value;
                 ToolStripMenuItem item = (ToolStripMenuItem)sender;
                 fullTag = item.Tag.ToString();
-                tag = fullTag.Substring(0, fullTag.IndexOf('|'));
-                name = fullTag.Substring(fullTag.IndexOf('|') + 1);
-                DalbeLix.classTools.arrangementForm aForm = new DalbeLix.classTools.arrangementForm(tag, name);
+                text = fullTag.Substring(0, fullTag.IndexOf('|'));
+                value = fullTag.Substring(fullTag.IndexOf('|') + 1);
+                DalbeLix.classTools.arrangementForm aForm = new DalbeLix.classTools.arrangementForm(text, value);
                 aForm.ShowDialog();
 
             }
@@ -1430,8 +1427,7 @@ namespace DalbeLix
 
         private void buttonSpecHeaderGroup2_Click(object sender, EventArgs e)
         {
-            EventArgs myE = new EventArgs();
-            myEvents.OnRefresheEnterpriseListEventHandler(this, myE);
+            myEvents.OnRefreshEnterpriseList(this, new EventArgs());
         }
 
         /// <summary>
@@ -1526,8 +1522,8 @@ namespace DalbeLix
         /// </summary>
         private void mainForm_Resize(object sender, EventArgs e)
         {
-            Control PC = this.hgWelcome.Parent;
-            hgWelcome.Location = new System.Drawing.Point((Int32)((PC.ClientSize.Width - this.hgWelcome.Width) / 2), (Int32)((PC.ClientSize.Height - this.hgWelcome.Height) / 3));
+            Control parent = this.hgWelcome.Parent;
+            hgWelcome.Location = new System.Drawing.Point((parent.ClientSize.Width - this.hgWelcome.Width) / 2, (parent.ClientSize.Height - this.hgWelcome.Height) / 3);
         }
 
         /// <summary>
@@ -1589,8 +1585,7 @@ namespace DalbeLix
             _filterEnable = !_filterEnable;
             applyFilterToolStripMenuItem.Checked = _filterEnable;
             applyFilterToolStripButton.Checked = _filterEnable;
-            EventArgs myE = new EventArgs();
-            myEvents.OnChangeFilterParameters(this, myE);
+            myEvents.OnChangeFilterParameters(this, new EventArgs());
             
 
         }
@@ -1681,7 +1676,7 @@ namespace DalbeLix
             {
                 this.Cursor = Cursors.WaitCursor;
                 DalbeLix.ReportClasses.RiskReestrReport r = new RiskReestrReport();
-                r.makeImpactReport();
+                r.makeRiskReestrReport();
             }
             catch (Exception eRun)
             {

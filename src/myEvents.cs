@@ -9,19 +9,19 @@ namespace DalbeLix
     /// </summary>
     static class myEvents
     {
-        #region RefresheEnterpriseList
+        #region RefreshEnterpriseList
 
-        public static event EventHandler RefresheEnterpriseListEventHandler;
-        public static void OnRefresheEnterpriseListEventHandler(Object sender, EventArgs ev)
+        public static event EventHandler RefreshEnterpriseList;
+        public static void OnRefreshEnterpriseList(Object sender, EventArgs ev)
         {
             // Raising an event with no subscribers would throw NullReferenceException, so each
             // raiser checks for null first; the check and the call read the field twice, so a
             // handler removed on another thread in between could still leave it null.
-            if (RefresheEnterpriseListEventHandler != null)
+            if (RefreshEnterpriseList != null)
             {
                 // Handlers run synchronously on the caller's thread in subscription order; an
                 // exception in one stops the rest from running and reaches the caller.
-                RefresheEnterpriseListEventHandler(sender, ev);
+                RefreshEnterpriseList(sender, ev);
             }
         }
         #endregion

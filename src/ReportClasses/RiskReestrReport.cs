@@ -11,7 +11,7 @@ namespace DalbeLix.ReportClasses
     /// </summary>
     public class RiskReestrReport
     {
-        public void makeImpactReport()
+        public void makeRiskReestrReport()
         {
             RADataSet data = HtmlReport.LoadRisks();
             DataRow[] groups = HtmlReport.Groups(data);

@@ -224,7 +224,7 @@ namespace DalbeLix.Tests
             bool raised = false;
             string child = null;
             EventHandler handler = (s, e) => raised = true;
-            myEvents.RefresheEnterpriseListEventHandler += handler;
+            myEvents.RefreshEnterpriseList += handler;
             Open("Владельцы риска", f =>
             {
                 TreeView tree = TestUi.Find<TreeView>(f);
@@ -239,7 +239,7 @@ namespace DalbeLix.Tests
                 tools.Items[2].PerformClick();
                 Click(f, "ОК");
             });
-            myEvents.RefresheEnterpriseListEventHandler -= handler;
+            myEvents.RefreshEnterpriseList -= handler;
             Assert.True(raised);
             Assert.Equal("Цех", child);
             Assert.Equal("Предприятие , Филиал ", Sql("SELECT group_concat(enterprise_name || ' ' || ifnull(parent_id, ''), ', ') FROM (SELECT * FROM Enterprise ORDER BY enterprise_name)"));
