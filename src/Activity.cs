@@ -12,12 +12,12 @@ namespace DalbeLix
         private ListChangedEventHandler onListChanged;        
         
         public void LoadActivities(string Filter) {
-            string s = " WHERE Risk_Source.risk_source_type = 0 ";
+            string where = " WHERE Risk_Source.risk_source_type = 0 ";
             if (Filter != null && Filter != "")
             {
-                s = " WHERE " + Filter + " ";
+                where = " WHERE " + Filter + " ";
             }
-            string commandstr = "SELECT     Activity.activity_id, Activity.activity_name, Activity.date_bgn, Activity.date_end, Activity.price, Coming_Influence.coming_influence_name FROM ((((Risk INNER JOIN Risk_Source ON Risk.risk_source_id = Risk_Source.risk_source_id) INNER JOIN Risk_2_Activity ON Risk.risk_id = Risk_2_Activity.risk_id) INNER JOIN Activity ON Risk_2_Activity.activity_id = Activity.activity_id) LEFT OUTER JOIN Coming_Influence ON Activity.coming_influence_id = Coming_Influence.coming_influence_id) "+s+"GROUP BY Activity.activity_id, Activity.activity_name, Activity.date_bgn, Activity.date_end, Activity.price, Coming_Influence.coming_influence_name ORDER BY Activity.activity_name";
+            string commandstr = "SELECT     Activity.activity_id, Activity.activity_name, Activity.date_bgn, Activity.date_end, Activity.price, Coming_Influence.coming_influence_name FROM ((((Risk INNER JOIN Risk_Source ON Risk.risk_source_id = Risk_Source.risk_source_id) INNER JOIN Risk_2_Activity ON Risk.risk_id = Risk_2_Activity.risk_id) INNER JOIN Activity ON Risk_2_Activity.activity_id = Activity.activity_id) LEFT OUTER JOIN Coming_Influence ON Activity.coming_influence_id = Coming_Influence.coming_influence_id) "+where+"GROUP BY Activity.activity_id, Activity.activity_name, Activity.date_bgn, Activity.date_end, Activity.price, Coming_Influence.coming_influence_name ORDER BY Activity.activity_name";
 
             OleDbCommand cmnd = new OleDbCommand();
             OleDbConnection conn = new OleDbConnection(
@@ -32,11 +32,11 @@ namespace DalbeLix
                 cmnd.CommandType = CommandType.Text;
                 cmnd.CommandText = commandstr;
                 
-                OleDbDataReader line = cmnd.ExecuteReader();
-                while (line.Read())
+                OleDbDataReader reader = cmnd.ExecuteReader();
+                while (reader.Read())
                 {
-                    theList.Add(new Activity(new Guid(line["activity_id"].ToString()),
-                        line["activity_name"].ToString(),line["coming_influence_name"].ToString(),line["date_bgn"].ToString(),line["date_end"].ToString(),line["price"].ToString()));
+                    theList.Add(new Activity(new Guid(reader["activity_id"].ToString()),
+                        reader["activity_name"].ToString(),reader["coming_influence_name"].ToString(),reader["date_bgn"].ToString(),reader["date_end"].ToString(),reader["price"].ToString()));
                 }
             }
             catch (Exception ex)
@@ -249,26 +249,26 @@ namespace DalbeLix
             activityData.effect = "Не вычислен";
             decimal total = 0;
             string total_str="";
-            bool only_num=false;
-            System.Data.DataRow[] sel_row;
+            bool notNumber=false;
+            System.Data.DataRow[] riskLinks;
             foreach (System.Data.DataRow Row in table)
             {                
-                sel_row = sel_table.Select("risk_id='" + Row["risk_id"].ToString() + "'");
-                if (sel_row.Length > 0)
+                riskLinks = sel_table.Select("risk_id='" + Row["risk_id"].ToString() + "'");
+                if (riskLinks.Length > 0)
                 {
-                    total_str = calcEffect(activity_id,new Guid(Row["risk_id"].ToString()),Row["level_influence_weight"].ToString(),sel_row);
+                    total_str = calcEffect(activity_id,new Guid(Row["risk_id"].ToString()),Row["level_influence_weight"].ToString(),riskLinks);
                     try
                     {
                         total = total + decimal.Parse(total_str);
                     }
                     catch
                     {
-                        only_num = true;
+                        notNumber = true;
                         break;
                     }
                 }            
             }
-            if (!only_num)
+            if (!notNumber)
             {
                 activityData.effect = total.ToString();
             }
@@ -414,7 +414,7 @@ namespace DalbeLix
             }
         }
 
-        private string calcEffect(Guid activity_id,Guid risk_id, string level_influence_weight,System.Data.DataRow[] dr)
+        private string calcEffect(Guid activity_id,Guid risk_id, string level_influence_weight,System.Data.DataRow[] riskLinks)
         {
             double totalEffect = 0;
             int freqTotal = 0;
@@ -423,23 +423,23 @@ namespace DalbeLix
             DalbeLix.Data.RADataSetTableAdapters.RiskTableAdapter RTA =
                 new DalbeLix.Data.RADataSetTableAdapters.RiskTableAdapter();
             RTA.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            DalbeLix.Data.RADataSet.RiskDataTable Riskes =
+            DalbeLix.Data.RADataSet.RiskDataTable risks =
                 RTA.GetDataByRiskId(risk_id);
-            if (Riskes.Rows.Count == 0) return "У мероприятия нет связи с риском";
-            System.Data.DataRow R=Riskes.Rows[0];
+            if (risks.Rows.Count == 0) return "У мероприятия нет связи с риском";
+            System.Data.DataRow risk=risks.Rows[0];
         
             if (Frequency.Rows.Count == 0) return "Справочник частот пуст";
             if (Group_Damage.Rows.Count == 0) return "Справочник групп ущерба пуст";
             if (Damage.Rows.Count == 0) return "Справочник ущербов пуст";
-            System.Data.DataRow[] pvf=Frequency.Select("frequency_id='"+R["frequency_id"]+"'");
-            System.Data.DataRow[] pvnf=Frequency.Select("frequency_id='"+R["new_frequency_id"]+"'");
-            if (    (pvf.Length > 0) &&
-                    (pvnf.Length > 0)    )
+            System.Data.DataRow[] frequencyRows=Frequency.Select("frequency_id='"+risk["frequency_id"]+"'");
+            System.Data.DataRow[] newFrequencyRows=Frequency.Select("frequency_id='"+risk["new_frequency_id"]+"'");
+            if (    (frequencyRows.Length > 0) &&
+                    (newFrequencyRows.Length > 0)    )
             {
                 try
                 {
-                    freqTotal = freqTotal - int.Parse(pvf[0]["weight"].ToString());
-                    freqTotal = freqTotal + int.Parse(pvnf[0]["weight"].ToString());
+                    freqTotal = freqTotal - int.Parse(frequencyRows[0]["weight"].ToString());
+                    freqTotal = freqTotal + int.Parse(newFrequencyRows[0]["weight"].ToString());
                 }
                 catch
                 {
@@ -450,21 +450,21 @@ namespace DalbeLix
             {
                 return "Нет оценки частоты возникновения опасности";
             }
-            System.Data.DataRow[] yv;
+            System.Data.DataRow[] groupRows;
             for (int i = 1; i <= 10; i++)
             {
-                yv = Group_Damage.Select("column_name = 'risk_level_" + i.ToString() + "' and group_damage_type=0");
-                if ((yv.Length > 0) &&
-                    bool.Parse(yv[0]["enable"].ToString()))
+                groupRows = Group_Damage.Select("column_name = 'risk_level_" + i.ToString() + "' and group_damage_type=0");
+                if ((groupRows.Length > 0) &&
+                    bool.Parse(groupRows[0]["enable"].ToString()))
                 {
-                    System.Data.DataRow[] pv = Damage.Select("damage_id ='" + R["damage_" + i.ToString() + "_id"].ToString() + "'");
-                    System.Data.DataRow[] pvnd = Damage.Select("damage_id ='" + R["new_damage_" + i.ToString() + "_id"].ToString() + "'");
-                    if (pv.Length > 0 && pvnd.Length > 0)
+                    System.Data.DataRow[] damageRows = Damage.Select("damage_id ='" + risk["damage_" + i.ToString() + "_id"].ToString() + "'");
+                    System.Data.DataRow[] newDamageRows = Damage.Select("damage_id ='" + risk["new_damage_" + i.ToString() + "_id"].ToString() + "'");
+                    if (damageRows.Length > 0 && newDamageRows.Length > 0)
                     {
                         try
                         {
-                            damageTotal = damageTotal - int.Parse(pv[0]["weight"].ToString());
-                            damageTotal = damageTotal + int.Parse(pvnd[0]["weight"].ToString());
+                            damageTotal = damageTotal - int.Parse(damageRows[0]["weight"].ToString());
+                            damageTotal = damageTotal + int.Parse(newDamageRows[0]["weight"].ToString());
                             damageCount++;
                         }
                         catch
@@ -472,7 +472,7 @@ namespace DalbeLix
                             return "Не могу определить веса для заданных ущербов";
                         }
                     }
-                    else if (pv.Length > 0 || pvnd.Length > 0)
+                    else if (damageRows.Length > 0 || newDamageRows.Length > 0)
                     {
                         return "Нет оценки по одному из видов ущерба";
                     }
@@ -481,26 +481,26 @@ namespace DalbeLix
 
             totalEffect = freqTotal + damageTotal;
 
-            int lui=0;
+            int levelInfluence=0;
             try
             {
-                lui = int.Parse(level_influence_weight);
+                levelInfluence = int.Parse(level_influence_weight);
             }
             catch
             {
-                lui = 0;
+                levelInfluence = 0;
             }
-            int totalluw;
+            int totalLevelInfluence;
             try
             {
-                totalluw = 0;
-                foreach (System.Data.DataRow d in dr)
+                totalLevelInfluence = 0;
+                foreach (System.Data.DataRow d in riskLinks)
                 {
-                    totalluw = totalluw + Convert.ToInt32(d["level_influence_weight"].ToString());
+                    totalLevelInfluence = totalLevelInfluence + Convert.ToInt32(d["level_influence_weight"].ToString());
                 }
-                if (totalluw != 0)
+                if (totalLevelInfluence != 0)
                 {
-                    totalEffect=Math.Round(Convert.ToDouble(totalEffect*lui/totalluw),1,MidpointRounding.AwayFromZero);
+                    totalEffect=Math.Round(totalEffect*levelInfluence/totalLevelInfluence,1,MidpointRounding.AwayFromZero);
                 }
                 else
                 {
