@@ -111,7 +111,7 @@ namespace DalbeLix {
             this.importKryptonButton.Values.ImageStates.ImageCheckedPressed = null;
             this.importKryptonButton.Values.ImageStates.ImageCheckedTracking = null;
             this.importKryptonButton.Values.Text = "Импорт";
-            this.importKryptonButton.Click += new System.EventHandler(this.kryptonButton5_Click);
+            this.importKryptonButton.Click += new System.EventHandler(this.importKryptonButton_Click);
             // 
             // exportKryptonButton
             // 
@@ -143,7 +143,7 @@ namespace DalbeLix {
             this.deleteKryptonButton.Values.ImageStates.ImageCheckedPressed = null;
             this.deleteKryptonButton.Values.ImageStates.ImageCheckedTracking = null;
             this.deleteKryptonButton.Values.Text = "Удалить";
-            this.deleteKryptonButton.Click += new System.EventHandler(this.kryptonButton3_Click);
+            this.deleteKryptonButton.Click += new System.EventHandler(this.deleteKryptonButton_Click);
             // 
             // createKryptonButton
             // 
@@ -174,7 +174,7 @@ namespace DalbeLix {
             this.openKryptonButton.Values.ImageStates.ImageCheckedPressed = null;
             this.openKryptonButton.Values.ImageStates.ImageCheckedTracking = null;
             this.openKryptonButton.Values.Text = "Открыть";
-            this.openKryptonButton.Click += new System.EventHandler(this.kryptonButton1_Click);
+            this.openKryptonButton.Click += new System.EventHandler(this.openKryptonButton_Click);
             // 
             // projectListView
             // 

@@ -13,7 +13,7 @@ namespace DalbeLix
         /// by ADO.NET at connect time. fillListView recovers the project ID from the 36 characters
         /// before ".prj", so file names must stay Guid strings for that to keep working.
         /// </summary>
-        string templeteConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\\Data\\{0}.prj;Persist Security Info=True";
+        string templateConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|\\Data\\{0}.prj;Persist Security Info=True";
 
         public bool _isCloseApplication;
 
@@ -24,7 +24,7 @@ namespace DalbeLix
 
         string currentProjectID;
 
-        private void kryptonButton1_Click(object sender, EventArgs e)
+        private void openKryptonButton_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
             openProject();
@@ -123,9 +123,6 @@ namespace DalbeLix
                     System.Xml.XmlNodeList l1 = root.ChildNodes[i].ChildNodes;
                     for (int j = 0; j < l1.Count; j++)
                     {
-                        System.Xml.XmlNode _curr = l1[j];
-                        System.Xml.XmlNodeList _sub = _curr.ChildNodes;
-
                         // This loop already visits every entry of connectionStrings, and the break
                         // below stops the outer j loop after one pass, so each entry is updated
                         // once.
@@ -135,7 +132,7 @@ namespace DalbeLix
                             // comment, would make this throw.
                             if (node.Name == "add" && node.Attributes["name"].Value == "DalbeLix.Properties.Settings.RAConnectionString")
                             {
-                                node.Attributes["connectionString"].Value = String.Format(templeteConnectionString, fileName);
+                                node.Attributes["connectionString"].Value = String.Format(templateConnectionString, fileName);
                             }
                         }
 
@@ -174,7 +171,7 @@ namespace DalbeLix
                                         {
                                             if (node3.Name == "value")
                                             {
-                                                node3.InnerText = String.Format(templeteConnectionString, fileName);
+                                                node3.InnerText = String.Format(templateConnectionString, fileName);
                                             }
                                         }
                                     }
@@ -232,7 +229,7 @@ namespace DalbeLix
             doc.Save(configPath);
         }
 
-        private void kryptonButton3_Click(object sender, EventArgs e)
+        private void deleteKryptonButton_Click(object sender, EventArgs e)
         {
             // The Delete button is enabled only while an item is selected, so index 0 exists here.
             if (projectListView.SelectedItems[0].Tag.Equals(currentProjectID))
@@ -259,7 +256,6 @@ namespace DalbeLix
         private bool deleteProject()
         {
             string fileName = getProjectFileName();
-            string name = getProjectName();
             if (fileName != "" && File.Exists(Application.StartupPath + "\\Data\\" + fileName + ".prj"))
             {
                 try
@@ -292,7 +288,7 @@ namespace DalbeLix
             }
         }
 
-        private void kryptonButton5_Click(object sender, EventArgs e)
+        private void importKryptonButton_Click(object sender, EventArgs e)
         {
             // The new project always gets a fresh Guid as both its ID and its file name, so
             // imported files never collide with existing ones.
@@ -335,7 +331,7 @@ namespace DalbeLix
         private void exitKryptonButton_Click(object sender, EventArgs e)
         {
             // The caller is told to shut the application only when no projects remain.
-            _isCloseApplication = (bindingSource.Count == 0) ? true : false;
+            _isCloseApplication = bindingSource.Count == 0;
 
             this.Close();
         }
@@ -531,7 +527,6 @@ namespace DalbeLix
             if (findProjectInfo())
             {
                 string fileName = getProjectFileName();
-                string name = getProjectName();
                 if (fileName != "" && File.Exists(Application.StartupPath + "\\Data\\" + fileName + ".prj"))
                 {
                     try
@@ -579,7 +574,7 @@ namespace DalbeLix
                     return;
             }
 
-            inputTextForm dlg = new inputTextForm("Переименовать проект", "Название", 255, projectListView.SelectedItems[0].Text.ToString());
+            inputTextForm dlg = new inputTextForm("Переименовать проект", "Название", 255, projectListView.SelectedItems[0].Text);
             dlg.ShowDialog();
             if (dlg.DialogResult == DialogResult.OK)
             {
