@@ -33,15 +33,15 @@ namespace DalbeLix
         private System.Windows.Forms.ErrorProvider errorProvider;
         private System.Windows.Forms.GroupBox groupBox2;
         private ComponentFactory.Krypton.Toolkit.KryptonTextBox equipmentTextBox;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny buttonSpecAny3;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny buttonSpecAny4;
+        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny clearEquipmentButtonSpec;
+        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny selectEquipmentButtonSpec;
         private ComponentFactory.Krypton.Toolkit.KryptonTextBox processTextBox;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny buttonSpecAny2;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny buttonSpecAny1;
+        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny clearProcessButtonSpec;
+        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny selectProcessButtonSpec;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel equipmentLabel;
         private ComponentFactory.Krypton.Toolkit.KryptonLabel processLabel;
         private ComponentFactory.Krypton.Toolkit.KryptonTextBox ownerTB;
-        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny buttonSpecAny5;
+        private ComponentFactory.Krypton.Toolkit.ButtonSpecAny selectOwnerButtonSpec;
 
         private string _key;
         public string currentKey { get { return _key; } set { _key = value; } }
@@ -66,17 +66,17 @@ namespace DalbeLix
             this.cancelButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.kryptonPanel2 = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
             this.ownerTB = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
-            this.buttonSpecAny5 = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
+            this.selectOwnerButtonSpec = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
             this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
             this.rADataSet = new DalbeLix.Data.RADataSet();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.equipmentTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
-            this.buttonSpecAny3 = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
-            this.buttonSpecAny4 = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
+            this.clearEquipmentButtonSpec = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
+            this.selectEquipmentButtonSpec = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
             this.processTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
-            this.buttonSpecAny2 = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
-            this.buttonSpecAny1 = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
+            this.clearProcessButtonSpec = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
+            this.selectProcessButtonSpec = new ComponentFactory.Krypton.Toolkit.ButtonSpecAny();
             this.equipmentLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.processLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             this.objectTB = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
@@ -157,7 +157,7 @@ namespace DalbeLix
             // ownerTB
             // 
             this.ownerTB.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecAny[] {
-            this.buttonSpecAny5});
+            this.selectOwnerButtonSpec});
             this.ownerTB.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSource, "enterprise_name", true));
             this.ownerTB.Location = new System.Drawing.Point(18, 34);
             this.ownerTB.Name = "ownerTB";
@@ -165,14 +165,14 @@ namespace DalbeLix
             this.ownerTB.Size = new System.Drawing.Size(415, 20);
             this.ownerTB.TabIndex = 6;
             // 
-            // buttonSpecAny5
+            // selectOwnerButtonSpec
             // 
-            this.buttonSpecAny5.ExtraText = "";
-            this.buttonSpecAny5.Image = null;
-            this.buttonSpecAny5.Text = "";
-            this.buttonSpecAny5.Type = ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle.Context;
-            this.buttonSpecAny5.UniqueName = "6E9EF0545B67496D6E9EF0545B67496D";
-            this.buttonSpecAny5.Click += new System.EventHandler(this.buttonSpecAny5_Click);
+            this.selectOwnerButtonSpec.ExtraText = "";
+            this.selectOwnerButtonSpec.Image = null;
+            this.selectOwnerButtonSpec.Text = "";
+            this.selectOwnerButtonSpec.Type = ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle.Context;
+            this.selectOwnerButtonSpec.UniqueName = "6E9EF0545B67496D6E9EF0545B67496D";
+            this.selectOwnerButtonSpec.Click += new System.EventHandler(this.selectOwnerButtonSpec_Click);
             // 
             // bindingSource
             // 
@@ -221,8 +221,8 @@ namespace DalbeLix
             this.equipmentTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.equipmentTextBox.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecAny[] {
-            this.buttonSpecAny3,
-            this.buttonSpecAny4});
+            this.clearEquipmentButtonSpec,
+            this.selectEquipmentButtonSpec});
             this.equipmentTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSource, "equipment_name", true));
             this.equipmentTextBox.Location = new System.Drawing.Point(6, 93);
             this.equipmentTextBox.Name = "equipmentTextBox";
@@ -231,24 +231,24 @@ namespace DalbeLix
             this.equipmentTextBox.TabIndex = 9;
             this.equipmentTextBox.WordWrap = false;
             // 
-            // buttonSpecAny3
+            // clearEquipmentButtonSpec
             // 
-            this.buttonSpecAny3.ExtraText = "";
-            this.buttonSpecAny3.Image = DalbeLix.Properties.Resources.delete;
-            this.buttonSpecAny3.Text = "";
-            this.buttonSpecAny3.ToolTipTitle = "Очистить";
-            this.buttonSpecAny3.UniqueName = "0B58DEF03F0148F30B58DEF03F0148F3";
-            this.buttonSpecAny3.Click += new System.EventHandler(this.buttonSpecAny3_Click);
+            this.clearEquipmentButtonSpec.ExtraText = "";
+            this.clearEquipmentButtonSpec.Image = DalbeLix.Properties.Resources.delete;
+            this.clearEquipmentButtonSpec.Text = "";
+            this.clearEquipmentButtonSpec.ToolTipTitle = "Очистить";
+            this.clearEquipmentButtonSpec.UniqueName = "0B58DEF03F0148F30B58DEF03F0148F3";
+            this.clearEquipmentButtonSpec.Click += new System.EventHandler(this.clearEquipmentButtonSpec_Click);
             // 
-            // buttonSpecAny4
+            // selectEquipmentButtonSpec
             // 
-            this.buttonSpecAny4.ExtraText = "";
-            this.buttonSpecAny4.Image = DalbeLix.Properties.Resources.PropertySheet;
-            this.buttonSpecAny4.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.buttonSpecAny4.Text = "";
-            this.buttonSpecAny4.ToolTipTitle = "Выбрать";
-            this.buttonSpecAny4.UniqueName = "6E6CAF6A5BB442876E6CAF6A5BB44287";
-            this.buttonSpecAny4.Click += new System.EventHandler(this.buttonSpecAny4_Click);
+            this.selectEquipmentButtonSpec.ExtraText = "";
+            this.selectEquipmentButtonSpec.Image = DalbeLix.Properties.Resources.PropertySheet;
+            this.selectEquipmentButtonSpec.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.selectEquipmentButtonSpec.Text = "";
+            this.selectEquipmentButtonSpec.ToolTipTitle = "Выбрать";
+            this.selectEquipmentButtonSpec.UniqueName = "6E6CAF6A5BB442876E6CAF6A5BB44287";
+            this.selectEquipmentButtonSpec.Click += new System.EventHandler(this.selectEquipmentButtonSpec_Click);
             // 
             // processTextBox
             // 
@@ -256,8 +256,8 @@ namespace DalbeLix
             this.processTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.processTextBox.ButtonSpecs.AddRange(new ComponentFactory.Krypton.Toolkit.ButtonSpecAny[] {
-            this.buttonSpecAny2,
-            this.buttonSpecAny1});
+            this.clearProcessButtonSpec,
+            this.selectProcessButtonSpec});
             this.processTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bindingSource, "process_name", true));
             this.processTextBox.Location = new System.Drawing.Point(6, 41);
             this.processTextBox.Name = "processTextBox";
@@ -266,24 +266,24 @@ namespace DalbeLix
             this.processTextBox.TabIndex = 8;
             this.processTextBox.WordWrap = false;
             // 
-            // buttonSpecAny2
+            // clearProcessButtonSpec
             // 
-            this.buttonSpecAny2.ExtraText = "";
-            this.buttonSpecAny2.Image = DalbeLix.Properties.Resources.delete;
-            this.buttonSpecAny2.Text = "";
-            this.buttonSpecAny2.ToolTipTitle = "Очистить";
-            this.buttonSpecAny2.UniqueName = "0B58DEF03F0148F30B58DEF03F0148F3";
-            this.buttonSpecAny2.Click += new System.EventHandler(this.buttonSpecAny2_Click);
+            this.clearProcessButtonSpec.ExtraText = "";
+            this.clearProcessButtonSpec.Image = DalbeLix.Properties.Resources.delete;
+            this.clearProcessButtonSpec.Text = "";
+            this.clearProcessButtonSpec.ToolTipTitle = "Очистить";
+            this.clearProcessButtonSpec.UniqueName = "0B58DEF03F0148F30B58DEF03F0148F3";
+            this.clearProcessButtonSpec.Click += new System.EventHandler(this.clearProcessButtonSpec_Click);
             // 
-            // buttonSpecAny1
+            // selectProcessButtonSpec
             // 
-            this.buttonSpecAny1.ExtraText = "";
-            this.buttonSpecAny1.Image = DalbeLix.Properties.Resources.PropertySheet;
-            this.buttonSpecAny1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.buttonSpecAny1.Text = "";
-            this.buttonSpecAny1.ToolTipTitle = "Выбрать";
-            this.buttonSpecAny1.UniqueName = "6E6CAF6A5BB442876E6CAF6A5BB44287";
-            this.buttonSpecAny1.Click += new System.EventHandler(this.buttonSpecAny1_Click);
+            this.selectProcessButtonSpec.ExtraText = "";
+            this.selectProcessButtonSpec.Image = DalbeLix.Properties.Resources.PropertySheet;
+            this.selectProcessButtonSpec.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.selectProcessButtonSpec.Text = "";
+            this.selectProcessButtonSpec.ToolTipTitle = "Выбрать";
+            this.selectProcessButtonSpec.UniqueName = "6E6CAF6A5BB442876E6CAF6A5BB44287";
+            this.selectProcessButtonSpec.Click += new System.EventHandler(this.selectProcessButtonSpec_Click);
             // 
             // equipmentLabel
             // 
@@ -393,11 +393,11 @@ namespace DalbeLix
 
         /// <summary>
         /// Loads the whole Risk_Source table and moves the binding to the row whose risk_source_id
-        /// equals _CurrentKye. A viewType of 0 hides OK, so nothing can be saved from this dialog.
+        /// equals key. A viewType of 0 hides OK, so nothing can be saved from this dialog.
         /// </summary>
-        public enterRiskPage_1_EditForm(string _CurrentKye, int viewType)
+        public enterRiskPage_1_EditForm(string key, int viewType)
         {
-            mfCursor = ((mainForm)Application.OpenForms["mainForm"]).Cursor;
+            mfCursor = Application.OpenForms["mainForm"].Cursor;
             if (mfCursor != null)
             {
                 Application.OpenForms["mainForm"].Cursor = Cursors.WaitCursor;
@@ -410,11 +410,11 @@ namespace DalbeLix
             this.risk_SourceTableAdapter.Fill(this.rADataSet.Risk_Source);
             // Find returns -1 when no row has that key. In that case currentKey and _enterprise_id
             // stay null and the table is emptied, so no other object is shown or saved.
-            int pos = bindingSource.Find("risk_source_id", _CurrentKye);
+            int pos = bindingSource.Find("risk_source_id", key);
             if (pos > -1)
             {
                 bindingSource.Position = pos;
-                currentKey = _CurrentKye;
+                currentKey = key;
                 // Keeps the stored owner so fillEnterpriseTree can preselect its node in the owner
                 // tree.
                 this._enterprise_id = ((DataRowView)(this.bindingSource.Current))["enterprise_id"].ToString();
@@ -502,7 +502,7 @@ namespace DalbeLix
         /// The row changes only when the picker returns both an id and a name, so closing it
         /// without a choice leaves the row as it was.
         /// </summary>
-        private void buttonSpecAny1_Click(object sender, EventArgs e)
+        private void selectProcessButtonSpec_Click(object sender, EventArgs e)
         {
             selectProcessForm frmselect = new selectProcessForm();
             frmselect.ShowDialog();
@@ -515,7 +515,7 @@ namespace DalbeLix
             frmselect.Dispose();
         }
 
-        private void buttonSpecAny2_Click(object sender, EventArgs e)
+        private void clearProcessButtonSpec_Click(object sender, EventArgs e)
         {
             this.processTextBox.Text = "";
             DataRowView dr = (DataRowView)this.bindingSource.Current;
@@ -523,7 +523,7 @@ namespace DalbeLix
             dr["process_id"] = DBNull.Value;
         }
 
-        private void buttonSpecAny4_Click(object sender, EventArgs e)
+        private void selectEquipmentButtonSpec_Click(object sender, EventArgs e)
         {
             selectEquipmentForm frmselect = new selectEquipmentForm();
             frmselect.ShowDialog();
@@ -536,7 +536,7 @@ namespace DalbeLix
             frmselect.Dispose();
         }
 
-        private void buttonSpecAny3_Click(object sender, EventArgs e)
+        private void clearEquipmentButtonSpec_Click(object sender, EventArgs e)
         {
             this.equipmentTextBox.Text = "";
             DataRowView dr = (DataRowView)this.bindingSource.Current;
@@ -564,7 +564,7 @@ namespace DalbeLix
         /// The owner tree is built once, directly under ownerTB with the same width and 200 high.
         /// Later clicks only show it again.
         /// </summary>
-        private void buttonSpecAny5_Click(object sender, EventArgs e)
+        private void selectOwnerButtonSpec_Click(object sender, EventArgs e)
         {
             if (this.treeView != null)
             {
@@ -684,7 +684,7 @@ namespace DalbeLix
         private void fillEnterpriseTableAdapter()
         {
             this.enterpriseTableAdapter.Connection.ConnectionString = DalbeLix.Properties.Settings.Default.RAConnectionString;
-            this.enterpriseTableAdapter.Fill((RADataSet.EnterpriseDataTable)this.rADataSet.Tables["Enterprise"]);
+            this.enterpriseTableAdapter.Fill(this.rADataSet.Enterprise);
         }
 
         /// <summary>

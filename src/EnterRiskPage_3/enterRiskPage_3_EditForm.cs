@@ -26,7 +26,7 @@ namespace DalbeLix.EnterRiskPage_3
             }
         }
 
-        public enterRiskPage_3_EditForm(string _CurrentKye, int riskType, int viewType)
+        public enterRiskPage_3_EditForm(string key, int riskType, int viewType)
         {
             this.InitializeComponent();
             _riskType = riskType;
@@ -46,12 +46,12 @@ namespace DalbeLix.EnterRiskPage_3
 
             // If the key is not found currentKey stays unset and the table is emptied, so no
             // other risk is shown or saved.
-            int i = bindingSource.Find("risk_id", _CurrentKye);
+            int i = bindingSource.Find("risk_id", key);
             if (i > -1)
             {
                 
                 this.bindingSource.Position = i;
-                this.currentKey = _CurrentKye;
+                this.currentKey = key;
 
                 //Show selected values
                 enterpriseSelectedUserControl control = new enterpriseSelectedUserControl((bindingSource.Current as DataRowView)["enterprise_id"].ToString());
@@ -123,7 +123,7 @@ namespace DalbeLix.EnterRiskPage_3
                 kcb.DropDownStyle = ComboBoxStyle.DropDownList;
                 kcb.ValueMember = "damage_id";
                 kcb.DisplayMember = "description";
-                kcb.DataBindings.Add(new Binding("SelectedValue", this.bindingSource, ("damage_" + row["column_name"].ToString().Remove(0, 11) + "_id"), true,DataSourceUpdateMode.OnValidation));
+                kcb.DataBindings.Add(new Binding("SelectedValue", this.bindingSource, myFunctions.DamageColumn(row.Row), true,DataSourceUpdateMode.OnValidation));
 
 
                 damageBs.DataMember = "Damage";
@@ -199,11 +199,11 @@ namespace DalbeLix.EnterRiskPage_3
                 // keeps its previous Tag and colour.
                 Damage_FrequencybindingSource.Filter = "frequency_id = '" + this.frequencyComboBox.SelectedValue.ToString() + "'  and damage_id = '" + kcb.SelectedValue.ToString() + "'";
 
-                DataRowView o_Drv = ((DataRowView)Damage_FrequencybindingSource.Current);
+                DataRowView drv = ((DataRowView)Damage_FrequencybindingSource.Current);
 
-                if (o_Drv != null)
+                if (drv != null)
                 {
-                    panel.Tag = o_Drv.Row["risk_level"].ToString();
+                    panel.Tag = drv.Row["risk_level"].ToString();
                 }
 
             }

@@ -44,7 +44,7 @@ namespace DalbeLix.EnterRiskPage_4
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.TableLayoutPanel tlpRiskCurrent;
         private ComponentFactory.Krypton.Toolkit.KryptonPanel enterprisePanel;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.LinkLabel fillFromCurrentLinkLabel;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -89,7 +89,7 @@ namespace DalbeLix.EnterRiskPage_4
             kryptonLabel12 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
             tabPage3 = new System.Windows.Forms.TabPage();
             kryptonPanel4 = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
-            linkLabel1 = new System.Windows.Forms.LinkLabel();
+            fillFromCurrentLinkLabel = new System.Windows.Forms.LinkLabel();
             groupBox1 = new System.Windows.Forms.GroupBox();
             tlpRiskCurrent = new System.Windows.Forms.TableLayoutPanel();
             groupBox6 = new System.Windows.Forms.GroupBox();
@@ -382,7 +382,7 @@ namespace DalbeLix.EnterRiskPage_4
             // 
             // kryptonPanel4
             // 
-            kryptonPanel4.Controls.Add(linkLabel1);
+            kryptonPanel4.Controls.Add(fillFromCurrentLinkLabel);
             kryptonPanel4.Controls.Add(groupBox1);
             kryptonPanel4.Controls.Add(groupBox6);
             kryptonPanel4.Controls.Add(groupBox5);
@@ -394,23 +394,23 @@ namespace DalbeLix.EnterRiskPage_4
             kryptonPanel4.Size = new System.Drawing.Size(603, 419);
             kryptonPanel4.TabIndex = 0;
             // 
-            // linkLabel1
+            // fillFromCurrentLinkLabel
             // 
-            linkLabel1.Image = DalbeLix.Properties.Resources.Reload;
-            linkLabel1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            linkLabel1.LinkArea = new System.Windows.Forms.LinkArea(0, 35);
-            linkLabel1.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
-            linkLabel1.Location = new System.Drawing.Point(15, 7);
-            linkLabel1.Name = "linkLabel1";
+            fillFromCurrentLinkLabel.Image = DalbeLix.Properties.Resources.Reload;
+            fillFromCurrentLinkLabel.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            fillFromCurrentLinkLabel.LinkArea = new System.Windows.Forms.LinkArea(0, 35);
+            fillFromCurrentLinkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
+            fillFromCurrentLinkLabel.Location = new System.Drawing.Point(15, 7);
+            fillFromCurrentLinkLabel.Name = "fillFromCurrentLinkLabel";
             // Mono draws right-aligned link text shifted and cut off, and its font is wider: the text
             // stands left in a wider label, the image after it.
-            linkLabel1.Size = new System.Drawing.Size(300, 19);
-            linkLabel1.TabIndex = 18;
-            linkLabel1.TabStop = true;
-            linkLabel1.Tag = "";
-            linkLabel1.Text = "Заполнить значениями текущего риска";
-            linkLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            linkLabel1.Click += linkLabel1_Click;
+            fillFromCurrentLinkLabel.Size = new System.Drawing.Size(300, 19);
+            fillFromCurrentLinkLabel.TabIndex = 18;
+            fillFromCurrentLinkLabel.TabStop = true;
+            fillFromCurrentLinkLabel.Tag = "";
+            fillFromCurrentLinkLabel.Text = "Заполнить значениями текущего риска";
+            fillFromCurrentLinkLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            fillFromCurrentLinkLabel.Click += fillFromCurrentLinkLabel_Click;
             // 
             // groupBox1
             // 
@@ -564,7 +564,7 @@ namespace DalbeLix.EnterRiskPage_4
             ShowInTaskbar = false;
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = "Оценивание изменения риска";
-            Load += enterRiskPage_3_EditForm_Load;
+            Load += enterRiskPage_4_EditForm_Load;
             ((System.ComponentModel.ISupportInitialize)kryptonPanel1).EndInit();
             kryptonPanel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)bindingSource).EndInit();

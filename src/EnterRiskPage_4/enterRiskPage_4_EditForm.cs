@@ -14,7 +14,7 @@ namespace DalbeLix.EnterRiskPage_4
         private int _riskType;
         public string currentKey { get => _key; set => _key = value; }
 
-        public enterRiskPage_4_EditForm(string _CurrentKye, int riskType, int viewType)
+        public enterRiskPage_4_EditForm(string key, int riskType, int viewType)
         {
             InitializeComponent();
             _riskType = riskType;
@@ -26,11 +26,11 @@ namespace DalbeLix.EnterRiskPage_4
             damage_FrequencyTableAdapter.Fill(rADataSet.Damage_Frequency);
             // Find returns -1 when the key is absent. In that case currentKey stays unset and the
             // table is emptied, so no other risk is shown or saved.
-            int rowIndex = bindingSource.Find("risk_id", _CurrentKye);
+            int rowIndex = bindingSource.Find("risk_id", key);
             if (rowIndex > -1)
             {
                 bindingSource.Position = rowIndex;
-                currentKey = _CurrentKye;
+                currentKey = key;
                 var enterSelectedUsControl = new enterpriseSelectedUserControl(((DataRowView)bindingSource.Current)["enterprise_id"].ToString());
                 enterSelectedUsControl.Dock = DockStyle.Fill;
                 enterprisePanel.Controls.Add(enterSelectedUsControl);
@@ -43,7 +43,7 @@ namespace DalbeLix.EnterRiskPage_4
                 okButton.Visible = false;
         }
 
-        private void enterRiskPage_3_EditForm_Load(object sender, EventArgs e)
+        private void enterRiskPage_4_EditForm_Load(object sender, EventArgs e)
         {
         }
 
@@ -82,7 +82,7 @@ namespace DalbeLix.EnterRiskPage_4
                 // uncoloured (Tag 0) when there is no risk, or it has no frequency or no damage for
                 // this group.
                 if (currentDataView == null || currentDataView["frequency_id"].ToString() == "" ||
-                    currentDataView["damage_" + el["column_name"].ToString().Remove(0, 11) + "_id"].ToString() == "")
+                    currentDataView[myFunctions.DamageColumn(el.Row)].ToString() == "")
                 {
                     kp.Tag = 0;
                 }
@@ -92,7 +92,7 @@ namespace DalbeLix.EnterRiskPage_4
                     // Current is the first row that matches, or null when no row matches; in that
                     // case Tag is never set and the marker paints transparent.
                     Damage_FrequencybindingSource.Filter = "frequency_id = '" + currentDataView["frequency_id"].ToString() + "'" +
-                        "  and damage_id = '" + currentDataView["damage_" + el["column_name"].ToString().Remove(0, 11) + "_id"].ToString() + "'";
+                        "  and damage_id = '" + currentDataView[myFunctions.DamageColumn(el.Row)].ToString() + "'";
 
                     DataRowView drv = (DataRowView)Damage_FrequencybindingSource.Current;
                     if (drv != null)
@@ -244,7 +244,7 @@ namespace DalbeLix.EnterRiskPage_4
             }
         }
 
-        private void linkLabel1_Click(object sender, EventArgs e)
+        private void fillFromCurrentLinkLabel_Click(object sender, EventArgs e)
         {
             var drv = (DataRowView)bindingSource.Current;
             if (drv == null)

@@ -169,7 +169,7 @@ namespace DalbeLix.Tests
             {
                 Named<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 Application.DoEvents();
-                f.GetType().GetMethod("linkLabel1_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                f.GetType().GetMethod("fillFromCurrentLinkLabel_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(f, new object[] { null, EventArgs.Empty });
                 TestUi.Find<Button>(f, "ОК").PerformClick();
             });
