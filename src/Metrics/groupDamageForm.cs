@@ -55,7 +55,7 @@ namespace DalbeLix.Metrics
 
 		private ToolStripButton upToolStripButton;
 
-		private ToolStripButton downToolStripButton2;
+		private ToolStripButton downToolStripButton;
 
 		private KryptonDataGridView kryptonDataGridView1;
 
@@ -65,7 +65,7 @@ namespace DalbeLix.Metrics
 
 		private DataGridViewTextBoxColumn group_damage_id;
 
-		private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
+		private DataGridViewTextBoxColumn order;
 
 		private KryptonDataGridViewCheckBoxColumn used;
 
@@ -73,7 +73,7 @@ namespace DalbeLix.Metrics
 
 		private DataGridViewTextBoxColumn code;
 
-		private DataGridViewTextBoxColumn order;
+		private DataGridViewTextBoxColumn weight;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -112,14 +112,14 @@ namespace DalbeLix.Metrics
 			this.deleteToolStripButton = new ToolStripButton();
 			this.toolStripSeparator2 = new ToolStripSeparator();
 			this.upToolStripButton = new ToolStripButton();
-			this.downToolStripButton2 = new ToolStripButton();
+			this.downToolStripButton = new ToolStripButton();
 			this.kryptonDataGridView1 = new KryptonDataGridView();
 			this.group_damage_id = new DataGridViewTextBoxColumn();
-			this.dataGridViewTextBoxColumn1 = new DataGridViewTextBoxColumn();
+			this.order = new DataGridViewTextBoxColumn();
 			this.used = new KryptonDataGridViewCheckBoxColumn();
 			this.name = new DataGridViewTextBoxColumn();
 			this.code = new DataGridViewTextBoxColumn();
-			this.order = new DataGridViewTextBoxColumn();
+			this.weight = new DataGridViewTextBoxColumn();
 			this.group_damageTableAdapter = new group_damageTableAdapter();
 			((ISupportInitialize)this.kryptonPanel1).BeginInit();
 			this.kryptonPanel1.SuspendLayout();
@@ -201,7 +201,7 @@ namespace DalbeLix.Metrics
 				this.deleteToolStripButton,
 				this.toolStripSeparator2,
 				this.upToolStripButton,
-				this.downToolStripButton2
+				this.downToolStripButton
 			});
 			this.bindingNavigator1.Location = new Point(0, 0);
 			this.bindingNavigator1.MoveFirstItem = this.bindingNavigatorMoveFirstItem;
@@ -295,15 +295,15 @@ namespace DalbeLix.Metrics
 			this.upToolStripButton.ToolTipText = "Переместить вверх";
 			this.upToolStripButton.Visible = false;
 			this.upToolStripButton.Click += new EventHandler(this.upToolStripButton_Click);
-			this.downToolStripButton2.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.downToolStripButton2.Image = Properties.Resources.FillDownHS;
-			this.downToolStripButton2.ImageTransparentColor = Color.Black;
-			this.downToolStripButton2.Name = "downToolStripButton2";
-			this.downToolStripButton2.Size = new Size(23, 22);
-			this.downToolStripButton2.Text = "toolStripButton2";
-			this.downToolStripButton2.ToolTipText = "Переместить вниз";
-			this.downToolStripButton2.Visible = false;
-			this.downToolStripButton2.Click += new EventHandler(this.downToolStripButton2_Click);
+			this.downToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+			this.downToolStripButton.Image = Properties.Resources.FillDownHS;
+			this.downToolStripButton.ImageTransparentColor = Color.Black;
+			this.downToolStripButton.Name = "downToolStripButton";
+			this.downToolStripButton.Size = new Size(23, 22);
+			this.downToolStripButton.Text = "toolStripButton2";
+			this.downToolStripButton.ToolTipText = "Переместить вниз";
+			this.downToolStripButton.Visible = false;
+			this.downToolStripButton.Click += new EventHandler(this.downToolStripButton_Click);
 			this.kryptonDataGridView1.AllowUserToAddRows = false;
 			this.kryptonDataGridView1.AllowUserToDeleteRows = false;
 			this.kryptonDataGridView1.AutoGenerateColumns = false;
@@ -311,11 +311,11 @@ namespace DalbeLix.Metrics
 			this.kryptonDataGridView1.Columns.AddRange(new DataGridViewColumn[]
 			{
 				this.group_damage_id,
-				this.dataGridViewTextBoxColumn1,
+				this.order,
 				this.used,
 				this.name,
 				this.code,
-				this.order
+				this.weight
 			});
 			this.kryptonDataGridView1.DataSource = this.bindingSource;
 			this.kryptonDataGridView1.Dock = DockStyle.Fill;
@@ -338,12 +338,12 @@ namespace DalbeLix.Metrics
 			this.group_damage_id.Name = "group_damage_id";
 			this.group_damage_id.SortMode = DataGridViewColumnSortMode.NotSortable;
 			this.group_damage_id.Visible = false;
-			this.dataGridViewTextBoxColumn1.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
-			this.dataGridViewTextBoxColumn1.DataPropertyName = "order";
-			this.dataGridViewTextBoxColumn1.HeaderText = "№ п/п";
-			this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-			this.dataGridViewTextBoxColumn1.SortMode = DataGridViewColumnSortMode.NotSortable;
-			this.dataGridViewTextBoxColumn1.Width = 48;
+			this.order.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+			this.order.DataPropertyName = "order";
+			this.order.HeaderText = "№ п/п";
+			this.order.Name = "order";
+			this.order.SortMode = DataGridViewColumnSortMode.NotSortable;
+			this.order.Width = 48;
 			this.used.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
 			this.used.DataPropertyName = "enable";
 			dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
@@ -371,13 +371,13 @@ namespace DalbeLix.Metrics
 			this.code.ReadOnly = true;
 			this.code.SortMode = DataGridViewColumnSortMode.NotSortable;
 			this.code.Width = 36;
-			this.order.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
-			this.order.DataPropertyName = "weight";
-			this.order.HeaderText = "Вес";
-			this.order.Name = "order";
-			this.order.ReadOnly = true;
-			this.order.SortMode = DataGridViewColumnSortMode.NotSortable;
-			this.order.Width = 36;
+			this.weight.AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+			this.weight.DataPropertyName = "weight";
+			this.weight.HeaderText = "Вес";
+			this.weight.Name = "weight";
+			this.weight.ReadOnly = true;
+			this.weight.SortMode = DataGridViewColumnSortMode.NotSortable;
+			this.weight.Width = 36;
 			this.group_damageTableAdapter.ClearBeforeFill = true;
 			base.AutoScaleDimensions = new SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
@@ -408,10 +408,9 @@ namespace DalbeLix.Metrics
 		public groupDamageForm(int damageType)
 		{
 			this.InitializeComponent();
-			int num = damageType;
-			if (num != 0)
+			if (damageType != 0)
 			{
-				if (num == 1)
+				if (damageType == 1)
 				{
 					this.Text = "Виды профессионального ущерба";
 				}
@@ -436,34 +435,34 @@ namespace DalbeLix.Metrics
 		private void upToolStripButton_Click(object sender, EventArgs e)
 		{
 			// With no selection, or the top row selected, there is no row above to swap with.
-			bool flag = this.kryptonDataGridView1.SelectedRows == null || this.kryptonDataGridView1.SelectedRows.Count == 0 || this.kryptonDataGridView1.SelectedRows[0].Index == 0;
-			if (!flag)
+			bool noRowToSwap = this.kryptonDataGridView1.SelectedRows == null || this.kryptonDataGridView1.SelectedRows.Count == 0 || this.kryptonDataGridView1.SelectedRows[0].Index == 0;
+			if (!noRowToSwap)
 			{
-				RADataSet.group_damageRow group_damageRow = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.SelectedRows[0].Cells["group_damage_id"].Value));
-				int num = this.kryptonDataGridView1.SelectedRows[0].Index;
-				RADataSet.group_damageRow group_damageRow2 = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.Rows[num - 1].Cells["group_damage_id"].Value));
+				RADataSet.group_damageRow selectedRow = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.SelectedRows[0].Cells["group_damage_id"].Value));
+				int selectedIndex = this.kryptonDataGridView1.SelectedRows[0].Index;
+				RADataSet.group_damageRow neighbourRow = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.Rows[selectedIndex - 1].Cells["group_damage_id"].Value));
 				// Grid indexes start at 0 and the stored order starts at 1, so the selected row
 				// takes the slot above it. For example, with index 2 selected, it gets order 2 and
 				// the row above gets order 3. This only holds while the grid shows the rows sorted
 				// by a gapless 1..n order.
-				group_damageRow["order"] = num;
-				group_damageRow2["order"] = num + 1;
+				selectedRow["order"] = selectedIndex;
+				neighbourRow["order"] = selectedIndex + 1;
 			}
 		}
 
-		private void downToolStripButton2_Click(object sender, EventArgs e)
+		private void downToolStripButton_Click(object sender, EventArgs e)
 		{
 			// With no selection, or the last row selected, there is no row below to swap with.
-			bool flag = this.kryptonDataGridView1.SelectedRows == null || this.kryptonDataGridView1.SelectedRows.Count == 0 || this.kryptonDataGridView1.SelectedRows[0].Index == this.kryptonDataGridView1.Rows.Count - 1;
-			if (!flag)
+			bool noRowToSwap = this.kryptonDataGridView1.SelectedRows == null || this.kryptonDataGridView1.SelectedRows.Count == 0 || this.kryptonDataGridView1.SelectedRows[0].Index == this.kryptonDataGridView1.Rows.Count - 1;
+			if (!noRowToSwap)
 			{
-				RADataSet.group_damageRow group_damageRow = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.SelectedRows[0].Cells["group_damage_id"].Value));
-				int num = this.kryptonDataGridView1.SelectedRows[0].Index;
-				RADataSet.group_damageRow group_damageRow2 = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.Rows[num + 1].Cells["group_damage_id"].Value));
+				RADataSet.group_damageRow selectedRow = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.SelectedRows[0].Cells["group_damage_id"].Value));
+				int selectedIndex = this.kryptonDataGridView1.SelectedRows[0].Index;
+				RADataSet.group_damageRow neighbourRow = this.rADataSet.group_damage.FindBygroup_damage_id(myFunctions.ObjectToGuid(this.kryptonDataGridView1.Rows[selectedIndex + 1].Cells["group_damage_id"].Value));
 				// With index 2 selected, it gets order 4 and the next row gets order 3. Because
 				// the binding source sorts on "order", the grid re-sorts after these writes.
-				group_damageRow["order"] = num + 2;
-				group_damageRow2["order"] = num + 1;
+				selectedRow["order"] = selectedIndex + 2;
+				neighbourRow["order"] = selectedIndex + 1;
 			}
 		}
 
@@ -479,8 +478,7 @@ namespace DalbeLix.Metrics
 			// Update writes every changed row of the table, including the order swaps. Listeners
 			// are notified only after the save.
 			this.group_damageTableAdapter.Update(this.rADataSet.group_damage);
-			EventArgs e2 = new EventArgs();
-			myEvents.OnChangeDamageList(this, e2);
+			myEvents.OnChangeDamageList(this, new EventArgs());
 			base.Close();
 		}
 	}
